@@ -1,0 +1,7 @@
+namespace Wallpaper.MessageModel
+{
+    public class LoginMessage
+    {
+        public bool Ret { get; set; } = false;
+    }
+}

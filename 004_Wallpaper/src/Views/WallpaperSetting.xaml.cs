@@ -1,0 +1,17 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Wallpaper.Views
+{
+    /// <summary>
+    /// WallpaperSetting.xaml 的交互逻辑
+    /// </summary>
+    public partial class WallpaperSetting : UserControl
+    {
+        public WallpaperSetting()
+        {
+            // Loads WallpaperSetting.xaml, whose only content is an empty Grid.
+            InitializeComponent();
+        }
+    }
+}

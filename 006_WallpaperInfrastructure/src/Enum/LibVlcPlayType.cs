@@ -1,0 +1,13 @@
+using System;
+
+namespace Wallpaper.Infrastructure.Enum
+{
+    /// <summary>
+    /// Selects whether playback targets the live wallpaper or the lock screen.
+    /// </summary>
+    public enum LibVlcPlayType
+    {
+        LiveWallpaper=0,
+        LockScreenWallpaper=1
+    }
+}
