@@ -53,5 +53,12 @@ namespace ABTestManager
             get { return wxDeviceTest; }
             set { wxDeviceTest = value; }
         }
+
+        static string _freeStaticWallpaperTest20260701 = defaultRole;
+        public static string FreeStaticWallpaperTest20260701
+        {
+            get { return _freeStaticWallpaperTest20260701; }
+            set { _freeStaticWallpaperTest20260701 = value; }
+        }
     }
 }

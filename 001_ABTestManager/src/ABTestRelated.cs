@@ -28,6 +28,7 @@ namespace ABTestManager
         public static string QihuIntermodalDeviceTest = "QihuIntermodalDeviceTest.txt";
         public static string EvritraIntermodalDeviceTest = "EvritraIntermodalDeviceTest.txt";
         public static string WxDeviceTest = "WxDeviceTest.txt";
+        public static string FreeStaticWallpaperTest20260701 = "FreeStaticWallpaperTest20260701.txt";
 
         /// <summary>
         /// Order sets the key order of HeaderDic; each name plus ".txt" is the role file read for
@@ -43,7 +44,8 @@ namespace ABTestManager
                     "SetWallpaperWayTest",
                     "WxDeviceTest",
                     "QihuIntermodalDeviceTest",
-                    "EvritraIntermodalDeviceTest"
+                    "EvritraIntermodalDeviceTest",
+                    "FreeStaticWallpaperTest20260701"
                 };
                 return testNameArray;
             }
@@ -140,6 +142,7 @@ namespace ABTestManager
             analyticalData(textContent, WxDeviceTest);
             analyticalData(textContent, QihuIntermodalDeviceTest);
             analyticalData(textContent, EvritraIntermodalDeviceTest);
+            analyticalData(textContent, FreeStaticWallpaperTest20260701);
         }
 
         /// <summary>
@@ -208,6 +211,13 @@ namespace ABTestManager
                 else if (dic.ContainsKey("EvritraIntermodalDeviceTest") && fileName.Equals(EvritraIntermodalDeviceTest))
                 {
                     dic.TryGetValue("EvritraIntermodalDeviceTest", out object singlePackage);
+                    var singlePackageStr = JsonConvert.SerializeObject(singlePackage);
+                    ABTestModel singlePackageDtos = JsonConvert.DeserializeObject<ABTestModel>(singlePackageStr);
+                    userRole = roleAssignments(singlePackageDtos, fileName);
+                }
+                else if (dic.ContainsKey("FreeStaticWallpaperTest20260701") && fileName.Equals(FreeStaticWallpaperTest20260701))
+                {
+                    dic.TryGetValue("FreeStaticWallpaperTest20260701", out object singlePackage);
                     var singlePackageStr = JsonConvert.SerializeObject(singlePackage);
                     ABTestModel singlePackageDtos = JsonConvert.DeserializeObject<ABTestModel>(singlePackageStr);
                     userRole = roleAssignments(singlePackageDtos, fileName);
@@ -281,6 +291,10 @@ namespace ABTestManager
             else if (fileName.Equals(ABTestRelated.EvritraIntermodalDeviceTest))
             {
                 ABTestAccountHelper.EvritraIntermodalDeviceTest = userRoleStr;
+            }
+            else if (fileName.Equals(ABTestRelated.FreeStaticWallpaperTest20260701))
+            {
+                ABTestAccountHelper.FreeStaticWallpaperTest20260701 = userRoleStr;
             }
             string userRolePath = PathUtils.CreatUserRoleFilePath(fileName, ABTestRelated.userRoleFoderName);
             PathUtils.TxtFileOverwrite(userRolePath, userRoleStr);

@@ -63,6 +63,62 @@ namespace Wallpaper.Config
         }
 
         /// <summary>
+        /// 是否是RALVOVAN-MicrosoftStore
+        /// </summary>
+        public static bool IsRALVOVANMicrosoftStore
+        {
+            get => false;
+        }
+
+        /// <summary>
+        /// 是否是Ralvovan打包
+        /// </summary>
+        public static bool IsRalvovan
+        {
+            get => false;
+        }
+
+        /// <summary>
+        /// 是否是Evletia打包
+        /// </summary>
+        public static bool IsEvletia
+        {
+            get => false;
+        }
+
+        /// <summary>
+        /// 是否是Galvorio打包
+        /// </summary>
+        public static bool IsGalvorio
+        {
+            get => false;
+        }
+
+        /// <summary>
+        /// 是否是YSG打包
+        /// </summary>
+        public static bool IsYsg
+        {
+            get => false;
+        }
+
+        /// <summary>
+        /// 是否是XSJ打包
+        /// </summary>
+        public static bool IsXsj
+        {
+            get => false;
+        }
+
+        /// <summary>
+        /// 是否是联想联运打包
+        /// </summary>
+        public static bool IsEvritraIntermodal
+        {
+            get => false;
+        }
+
+        /// <summary>
         /// 打包渠道
         /// </summary>
         public static PublishPlatform PackageChannel
