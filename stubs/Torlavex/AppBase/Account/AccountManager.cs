@@ -1,11 +1,16 @@
 // Stand-in for the maker's library (Torlavex.AppBase.Account): the sign-in service. It keeps the
-// login providers the app registers and the one it uses; nobody is ever signed in here.
+// login providers the app registers and the one it uses; nobody is ever signed in here and nobody
+// is VIP.
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
+using System.Windows;
+using Torlavex.AppBase.Account.Models;
+using Torlavex.Models.App;
 
 namespace Torlavex.AppBase.Account
 {
-    public class AccountManager
+    public partial class AccountManager
     {
         /// <summary>Registered login providers by name ("WxAli", "Wx", "Ali", "WxOfficial", ...) with their options.</summary>
         public Dictionary<string, object> LoginProviders { get; } = new Dictionary<string, object>();
@@ -14,6 +19,29 @@ namespace Torlavex.AppBase.Account
         public string CurrentLoginProvider { get; private set; }
 
         public bool IsVipTrialEnabled { get; internal set; }
+        public bool IsUsingTorlavexDeviceVipInfo { get; internal set; }
+
+        /// <summary>The signed-in user; here always the signed-out user, who is not VIP.</summary>
+        public UserInfo User { get; } = new UserInfo();
+        public LoginState LoginState { get; private set; } = LoginState.LoggedOut;
+        public bool IsLogin => LoginState == LoginState.Logged || LoginState == LoginState.LoginSuccess;
+
+        public event EventHandler LoginStateChanged;
+        public event EventHandler UserChanged;
+        public event EventHandler<UserChangingEventArgs> UserChanging;
+
+        /// <summary>The maker's login window is not rebuilt: no one signs in.</summary>
+        public Task<bool> LoginAsync(Window owner = null) => Task.FromResult(false);
+
+        public Task LogoutAsync()
+        {
+            LoginState = LoginState.LoggedOut;
+            LoginStateChanged?.Invoke(this, EventArgs.Empty);
+            return Task.CompletedTask;
+        }
+
+        /// <summary>Trial codes are checked by the maker's service, which is not here: no code is accepted.</summary>
+        public Task<bool> UseVipTrialCodeAsync(string code) => Task.FromResult(false);
 
         internal void Register(string name, object options) => LoginProviders[name] = options;
 
@@ -25,6 +53,10 @@ namespace Torlavex.AppBase.Account
             }
             CurrentLoginProvider = name;
         }
+    }
+
+    public class UserChangingEventArgs : EventArgs
+    {
     }
 
     public class WxAccountOptions
@@ -86,9 +118,42 @@ namespace Torlavex.AppBase.Account
         public static void UseWxOfficialAccount(this AccountManager account) => account.Use("WxOfficial");
     }
 
+    public static class TorlavexDeviceAccountEx
+    {
+        public static void RegisterTorlavexDeviceAccount(this AccountManager account) => account.Register("TorlavexDevice", null);
+
+        public static void EnableUsingTorlavexDeviceVipInfo(this AccountManager account, bool enabled)
+            => account.IsUsingTorlavexDeviceVipInfo = enabled;
+
+        /// <summary>There is no sign-in cache or device account service here: nobody is signed in.</summary>
+        public static Task<bool> TryAutoLoginWithCacheOrTorlavexDeviceAsync(this AccountManager account) => Task.FromResult(false);
+    }
+
+    public static class AccountManagerEx
+    {
+        /// <summary>There is no sign-in cache here: nobody is signed in.</summary>
+        public static Task<bool> TryAutoLoginAsync(this AccountManager account) => Task.FromResult(false);
+    }
+
     public static class TrialCodeAccountEx
     {
         /// <summary>Turns on the offer of a trial; it makes no one VIP.</summary>
         public static void EnabledVipTrial(this AccountManager account) => account.IsVipTrialEnabled = true;
+    }
+
+    public static class DeleteAccountEx
+    {
+        /// <summary>Nobody is signed in, so there is no account to delete and no window to show.</summary>
+        public static void OpenDeleteAccountTipWindow(this AccountManager account, Window owner)
+        {
+        }
+    }
+
+    public static class OrderEx
+    {
+        /// <summary>No order is ever paid here, so there is no order list to show.</summary>
+        public static void OpenMyOrdersWindow(this AccountManager account, Window owner, FrameworkElement header)
+        {
+        }
     }
 }
