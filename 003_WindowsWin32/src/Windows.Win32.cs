@@ -666,7 +666,7 @@ namespace Windows.Win32
         }
 
         /// <inheritdoc cref="SetCursor(global::Windows.Win32.UI.WindowsAndMessaging.HCURSOR)"/>
-        public static global::DestroyCursorSafeHandle SetCursor(global::System.Runtime.InteropServices.SafeHandle hCursor)
+        public static global::Windows.Win32.DestroyCursorSafeHandle SetCursor(global::System.Runtime.InteropServices.SafeHandle hCursor)
         {
             bool hCursor_addref = false;
             try
@@ -729,7 +729,7 @@ namespace Windows.Win32
         }
 
         /// <inheritdoc cref="GetCursor"/>
-        public static global::DestroyCursorSafeHandle GetCursor_SafeHandle()
+        public static global::Windows.Win32.DestroyCursorSafeHandle GetCursor_SafeHandle()
         {
             // The current cursor is wrapped with true as the second argument, the same as in
             // SetCursor.
@@ -832,7 +832,7 @@ namespace Windows.Win32
         }
 
         /// <inheritdoc cref="SetWindowsHook(int, global::Windows.Win32.UI.WindowsAndMessaging.HOOKPROC)"/>
-        public static global::UnhookWindowsHookExSafeHandle SetWindowsHook_SafeHandle(int nFilterType, global::Windows.Win32.UI.WindowsAndMessaging.HOOKPROC pfnFilterProc)
+        public static global::Windows.Win32.UnhookWindowsHookExSafeHandle SetWindowsHook_SafeHandle(int nFilterType, global::Windows.Win32.UI.WindowsAndMessaging.HOOKPROC pfnFilterProc)
         {
             // The raw hook result is wrapped with true, including a zero result when the native
             // call fails. Callers should check the handle before relying on it.
@@ -841,7 +841,7 @@ namespace Windows.Win32
         }
 
         /// <inheritdoc cref="SetWindowsHookEx(global::Windows.Win32.UI.WindowsAndMessaging.WINDOWS_HOOK_ID, global::Windows.Win32.UI.WindowsAndMessaging.HOOKPROC, global::Windows.Win32.Foundation.HINSTANCE, uint)"/>
-        public static global::UnhookWindowsHookExSafeHandle SetWindowsHookEx(global::Windows.Win32.UI.WindowsAndMessaging.WINDOWS_HOOK_ID idHook, global::Windows.Win32.UI.WindowsAndMessaging.HOOKPROC lpfn, global::System.Runtime.InteropServices.SafeHandle hmod, uint dwThreadId)
+        public static global::Windows.Win32.UnhookWindowsHookExSafeHandle SetWindowsHookEx(global::Windows.Win32.UI.WindowsAndMessaging.WINDOWS_HOOK_ID idHook, global::Windows.Win32.UI.WindowsAndMessaging.HOOKPROC lpfn, global::System.Runtime.InteropServices.SafeHandle hmod, uint dwThreadId)
         {
             bool hmod_addref = false;
             try
@@ -922,7 +922,7 @@ namespace Windows.Win32
         }
 
         /// <inheritdoc cref="LoadCursor(global::Windows.Win32.Foundation.HINSTANCE, global::Windows.Win32.Foundation.PCWSTR)"/>
-        public static unsafe global::DestroyCursorSafeHandle LoadCursor(global::System.Runtime.InteropServices.SafeHandle hInstance, string? lpCursorName)
+        public static unsafe global::Windows.Win32.DestroyCursorSafeHandle LoadCursor(global::System.Runtime.InteropServices.SafeHandle hInstance, string? lpCursorName)
         {
             bool hInstance_addref = false;
             try

@@ -7,7 +7,6 @@ using System.Runtime.Versioning;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using Security = global::Windows.Win32.Security;
-using Authorization = global::Windows.Win32.Security.Authorization;
 using WindowsAndMessaging = global::Windows.Win32.UI.WindowsAndMessaging;
 
 namespace Windows.Win32.Security;

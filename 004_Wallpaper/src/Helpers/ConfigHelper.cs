@@ -12,7 +12,6 @@ using Wallpaper.LibVlcRelated.WinAPIEnum;
 using Wallpaper.Models;
 using Wallpaper.Tool;
 using Wallpaper.UWPBootAutoRun;
-using MessageBox = HandyControl.Controls.MessageBox;
 
 namespace Wallpaper.Helpers
 {

@@ -12,7 +12,6 @@ using Wallpaper.Models.PreviewableModel;
 using Wallpaper.Services;
 using Wallpaper.ViewModel;
 using Wallpaper.Views;
-using Wallpaper.Views.Detail_Beautification;
 
 using ThemeModel = Wallpaper.Models.PreviewableModel.ThemeModel;
 

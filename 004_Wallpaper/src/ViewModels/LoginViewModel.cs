@@ -1,7 +1,6 @@
 using System;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
-using HandyControl.Collections;
 using HandyControl.Tools.Extension;
 using Torlavex.AppBase;
 using Wallpaper.Enums;

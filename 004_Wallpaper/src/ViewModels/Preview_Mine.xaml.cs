@@ -9,6 +9,7 @@ using System.Windows.Media;
 using GalaSoft.MvvmLight.Command;
 using HandyControl.Controls;
 using HandyControl.Tools.Extension;
+using MessageBox = HandyControl.Controls.MessageBox;
 using Torlavex.AppBase;
 using Torlavex.AppBase.Account;
 using Torlavex.Models.App;

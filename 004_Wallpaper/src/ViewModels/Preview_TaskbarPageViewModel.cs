@@ -1,16 +1,11 @@
 using GalaSoft.MvvmLight.Views;
 using System;
-using Wallpaper.Infrastructure.Contract;
 using Wallpaper.Infrastructure.Enum;
 using Wallpaper.Models;
 using Wallpaper.Models.PreviewableModel;
-using Wallpaper.Response;
 using Wallpaper.Services;
-using Wallpaper.Setting;
 using Torlavex.Common;
-using Wallpaper.View;
 using System.Windows.Media.Animation;
-using Wallpaper.Views.Pages;
 using NewWallpaperCore;
 using System.Windows;
 using System.Windows.Data;

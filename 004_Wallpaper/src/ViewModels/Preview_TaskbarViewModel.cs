@@ -16,7 +16,6 @@ using Wallpaper.Helpers;
 using Wallpaper.Models.PreviewableModel;
 using Wallpaper.Services;
 using Wallpaper.Taskbar;
-using Wallpaper.View;
 using Wallpaper.ViewModels.BuyVip;
 using Wallpaper.ViewModel;
 

@@ -6,7 +6,6 @@ using GalaSoft.MvvmLight.Messaging;
 using HandyControl.Controls;
 using HandyControl.Tools;
 using HandyControl.Tools.Extension;
-using Wallpaper.Common;
 using Wallpaper.Config;
 using Wallpaper.Enums;
 using Wallpaper.Helpers;

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using Wallpaper.Helpers;
 using Wallpaper.Models;
-using Wallpaper.Servers;
 using Wallpaper.Tools;
 using Wallpaper.ViewModels;
 

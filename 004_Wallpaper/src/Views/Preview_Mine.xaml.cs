@@ -10,7 +10,6 @@ using Microsoft.Win32;
 using Wallpaper.Tool;
 using Wallpaper.Helpers;
 using Wallpaper.Models.ModuleData;
-using Wallpaper.Views.HandyControl;
 using static System.Windows.Forms.LinkLabel;
 
 namespace Wallpaper.Views;

@@ -43,7 +43,7 @@ namespace Wallpaper.Views
             {
                 if (e.VerticalChange > 0)
                 {
-                    var viewModel = this.DataContext.AsViewModel<Preview_CursorViewModel>();
+                    var viewModel = this.DataContext.AsViewModel<Preview_StartMenuViewModel>();
                     int count = await viewModel.AddItems();
                     // The toast appears only when a load brings nothing and the list already holds
                     // more than 16 items.

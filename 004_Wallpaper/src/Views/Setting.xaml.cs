@@ -14,7 +14,7 @@ namespace Wallpaper.Views
         /// Static, so one settings dialog is shared. A new one is shown only when none exists or
         /// the last one was closed.
         /// </summary>
-        private static Dialog dialog;
+        private static HandyControl.Controls.Dialog dialog;
         private UserFeedBack feedBack;
         private AboutUs aboutUs;
         private LaunchSetting launchSetting;
@@ -45,7 +45,7 @@ namespace Wallpaper.Views
         public static void ShowSettings(string control = "")
         {
             // While an open dialog exists, this call does nothing.
-            if (dialog == null || dialog.IsClosed) dialog = Dialog.Show(new Setting(), "Main");
+            if (dialog == null || dialog.IsClosed) dialog = HandyControl.Controls.Dialog.Show(new Setting(), "Main");
         }
 
 

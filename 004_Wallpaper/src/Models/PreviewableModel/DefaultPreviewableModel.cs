@@ -149,6 +149,11 @@ namespace Wallpaper.Models.PreviewableModel
 
         public event PropertyChangedEventHandler PropertyChanged;
 
+        protected void OnPropertyChanged(string propertyName)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
         public abstract Task Use();
 
         /// <summary>

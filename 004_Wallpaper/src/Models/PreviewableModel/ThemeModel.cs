@@ -7,14 +7,10 @@ using System.IO;
 using System.IO.Compression;
 using System.Threading.Tasks;
 using Wallpaper.Config;
-using Wallpaper.Constant;
 using Wallpaper.DataSource.Helper;
 using Wallpaper.DataSource.Model;
-using Wallpaper.Download;
 using Wallpaper.Helpers;
 using Wallpaper.Infrastructure.Enum;
-using Wallpaper.MessageContent;
-using Wallpaper.MessageDispatcher;
 using Wallpaper.MessageModel;
 
 namespace Wallpaper.Models.PreviewableModel
@@ -451,11 +447,11 @@ namespace Wallpaper.Models.PreviewableModel
                 }
             }
             //开始使用
-            await CursorModel?.Use();
-            await TaskbarModel?.Use();
-            await StartMenuModel?.Use();
-            await FileExplorerModel?.Use();
-            await IconModel?.Use();
+            await (CursorModel?.Use() ?? Task.CompletedTask);
+            await (TaskbarModel?.Use() ?? Task.CompletedTask);
+            await (StartMenuModel?.Use() ?? Task.CompletedTask);
+            await (FileExplorerModel?.Use() ?? Task.CompletedTask);
+            await (IconModel?.Use() ?? Task.CompletedTask);
         }
 
         /// <summary>

@@ -23,7 +23,6 @@ using Torlavex.Models.App;
 using Torlavex.Common;
 using Torlavex.AppBase;
 using CommonServiceLocator;
-using Vlc.DotNet.Core;
 using Torlavex.AppBase.Common;
 
 namespace Wallpaper.ViewModels.Task360

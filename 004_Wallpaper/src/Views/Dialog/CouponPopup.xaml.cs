@@ -1,5 +1,4 @@
 using Com.Torlavex.Commonlib;
-using MvvmLight.Extras.Messenger;
 using Torlavex.Analysis;
 using System.Windows;
 using System.Windows.Controls;

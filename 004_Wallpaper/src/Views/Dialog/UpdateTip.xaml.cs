@@ -1,4 +1,3 @@
-using MvvmLight.Extras.Messenger;
 using Torlavex.Analysis;
 using System.Collections.Generic;
 using System.Windows;

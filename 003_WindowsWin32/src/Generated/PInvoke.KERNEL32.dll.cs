@@ -1,0 +1,20 @@
+// Written by hand in the shape CsWin32 0.3.106 generates (CsWin32 itself is not available here):
+// the extern declarations of KERNEL32.dll that the friendly overloads and SafeHandle classes call.
+// W entry points are the Unicode ones; a POINT is System.Drawing.Point, as CsWin32 maps it.
+// Type names are relative to Windows.Win32 (Foundation.BOOL is Windows.Win32.Foundation.BOOL).
+using System.Runtime.InteropServices;
+
+namespace Windows.Win32;
+
+public static unsafe partial class PInvoke
+{
+    // Modules
+
+    [DllImport("KERNEL32.dll", ExactSpelling = true, EntryPoint = "LoadLibraryW", SetLastError = true)]
+    [DefaultDllImportSearchPaths(DllImportSearchPath.System32)]
+    public static extern Foundation.HMODULE LoadLibrary(Foundation.PCWSTR lpLibFileName);
+
+    [DllImport("KERNEL32.dll", ExactSpelling = true, SetLastError = true)]
+    [DefaultDllImportSearchPaths(DllImportSearchPath.System32)]
+    public static extern Foundation.BOOL FreeLibrary(Foundation.HMODULE hLibModule);
+}
