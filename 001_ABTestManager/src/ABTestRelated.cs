@@ -18,7 +18,7 @@ namespace ABTestManager
         public static string locationPath = "";
         public static string Url
         {
-            get { return "https://abtest-config.example/pc-config/wallpaper/Wallpaper_ABTest.json"; }
+            get { return AppConfigManager.ABTestServerUrl + "Wallpaper_ABTest.json"; }
         }
         public static string userRoleFileName = "ABTestUserRole.txt";
         public static string userRoleFoderName = "ABTestRoleFile";

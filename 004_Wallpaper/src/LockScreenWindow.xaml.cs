@@ -19,8 +19,6 @@ using Wallpaper.Infrastructure.Enum;
 using Wallpaper.Models;
 using Wallpaper.Tool;
 using Wallpaper.Views;
-using MemoryRole = Wallpaper.Config.MemoryRole;
-using Settings = Wallpaper.Models.Settings;
 
 namespace Wallpaper
 {

@@ -15,7 +15,6 @@ using Wallpaper.Models;
 using System.Windows;
 using System.Windows.Threading;
 
-using Torlavex.Analysis.EasyClick;
 using Wallpaper.Infrastructure.Enum;
 
 namespace Wallpaper

@@ -13,7 +13,7 @@ namespace Wallpaper.Config
         /// <summary>
         /// 应用图标
         /// </summary>
-        public static BitmapImage _appIconImg = null;
+        public static BitmapImage _appIconImg;
 
         /// <summary>
         /// Microsoft Store EXE - AppKey ，用于加解密
@@ -129,6 +129,22 @@ namespace Wallpaper.Config
                 // icon, data folder and the Qihu keys together.
                 return PublishPlatform.Evritra;
             }
+        }
+
+        /// <summary>
+        /// 云配置服务器地址（登录支付配置、ABTest V2、安装配置）：ServerSettings 的 "ConfigStore"
+        /// </summary>
+        public static string ConfigStoreUrl
+        {
+            get => ServerSettings.Get("ConfigStore") ?? "https://config-store.example/pc-config/wallpaper/";
+        }
+
+        /// <summary>
+        /// ABTest 角色配置服务器地址：ServerSettings 的 "ABTest"
+        /// </summary>
+        public static string ABTestServerUrl
+        {
+            get => ServerSettings.Get("ABTest") ?? "https://abtest-config.example/pc-config/wallpaper/";
         }
 
         /// <summary>

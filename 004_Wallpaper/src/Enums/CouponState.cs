@@ -11,6 +11,11 @@ namespace Wallpaper.Enums
         NotClaimed,
 
         /// <summary>
+        /// 待领取（同 NotClaimed）
+        /// </summary>
+        GettingCoupons = NotClaimed,
+
+        /// <summary>
         /// 已领取
         /// </summary>
         ReceivedAlready,

@@ -14,11 +14,12 @@ namespace IWshRuntimeLibrary
     [Guid("F935DC23-1CF0-11D0-ADB9-00C04FD58A0B")]
     [TypeIdentifier]
     [DefaultMember("FullName")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface IWshShortcut
     {
         /// <summary>
-        /// Member order and DispIds mirror the COM type, so reordering or renumbering them breaks
-        /// calls into it.
+        /// Calls go through IDispatch by these DispIds, which mirror the COM type, so renumbering
+        /// them breaks calls into it.
         /// </summary>
         [DispId(1000)]
         string Arguments

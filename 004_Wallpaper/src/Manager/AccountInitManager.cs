@@ -369,11 +369,11 @@ namespace Wallpaper.Manager
                 AppInfo = appInfo,
                 ABTestConfig = new ABTestConfig
                 {
-                    DownloadUrl = "https://config-store.example/pc-config/wallpaper/Wallpaper_ABTest_V2.0.json"
+                    DownloadUrl = AppConfigManager.ConfigStoreUrl + "Wallpaper_ABTest_V2.0.json"
                 },
                 SemInstallerNameFile = Path.Combine(Environment.GetFolderPath(
                     Environment.SpecialFolder.ApplicationData), appInfo.Package, "Configs", "DownExeName.txt"),
-                SemApiConfigUrl = "https://config-store.example/pc-config/wallpaper/WallpaperInstall-Config.json"
+                SemApiConfigUrl = AppConfigManager.ConfigStoreUrl + "WallpaperInstall-Config.json"
             });
 
 
@@ -393,7 +393,7 @@ namespace Wallpaper.Manager
             // MicrosoftSdk. The login and purchase reports below check the same pair.
             if (AppConfigManager.IsYSGMicrosoftStore && AppConfigManager.PackageChannel == PublishPlatform.MicrosoftSdk)
             {
-                AnalysisReportHelper.OpenYsgAnalysis();
+                AnalysisReportHelper.OpenRalvovanAnalysis();
             }
 
             TencentCosManager.Instance.InitCosXml();
@@ -410,11 +410,11 @@ namespace Wallpaper.Manager
             {
                 if (AppConfigManager.IsYSGMicrosoftStore && AppConfigManager.PackageChannel == PublishPlatform.MicrosoftSdk)
                 {
-                    AnalysisReportHelper.Report_InitYsg();
+                    AnalysisReportHelper.Report_InitRalvovan();
                 }
 
                 var ret = await AppManagerEx_CloudConfig.TryRegisterAccountAndPayWithCloudConfigAsync(AppManager.Current,
-                    "https://config-store.example/pc-config/wallpaper/Wallpaper_LoginConfig.json");
+                    AppConfigManager.ConfigStoreUrl + "Wallpaper_LoginConfig.json");
                 // ret comes from the cloud login config. When it is true, isRegisterWx is false,
                 // so the MicrosoftSdk domestic and default branches register only the device
                 // account, and RegisterPaymentWay adds no QR-code payment there.
@@ -479,7 +479,7 @@ namespace Wallpaper.Manager
                     {
                         if (AppManager.Current.Account.User.IsVip)
                         {
-                            AnalysisReportHelper.ReportCustomEvent("RightClickToSwitchWallpapers");
+                            AnalysisReportHelper.ReportCustomEvent("RightClickToSwitchWallpapers", null);
                         }
                         Wallpaper.Models.Wallpaper wallpaper =
                             await Wallpaper.Models.Wallpaper.GetRandomWallpaperFormInternet(WallpaperType.Dynamic);
@@ -638,7 +638,7 @@ namespace Wallpaper.Manager
             {
                 if (e.PayState == PayState.Success)
                 {
-                    AnalysisReportHelper.Report_PurchaseYsg(Convert.ToDouble(e.GoodsInfo.Price));
+                    AnalysisReportHelper.Report_PurchaseRalvovan(Convert.ToDouble(e.GoodsInfo.Price));
                 }
             }
         }
@@ -649,7 +649,7 @@ namespace Wallpaper.Manager
             {
                 if (AppManager.Current.Account.LoginState == LoginState.LoginSuccess)
                 {
-                    AnalysisReportHelper.Report_LoginYsg();
+                    AnalysisReportHelper.Report_LoginRalvovan();
                 }
             }
         }

@@ -142,13 +142,13 @@ namespace Wallpaper.Models
                             {
                                 CurrentIndex = 0;
                                 this.CurrentWallpaper = Wallpapers[CurrentIndex];
-                                CurrentWallpaper.SetAsWallpaper(writeToRegister: false, isLog: true);
+                                CurrentWallpaper.SetAsWallpaper(firstLoad: false, carousePlay: true);
                             }
                             else
                             {
                                 CurrentIndex = CurrentIndex + 1;
                                 this.CurrentWallpaper = Wallpapers[CurrentIndex];
-                                CurrentWallpaper.SetAsWallpaper(writeToRegister: false, isLog: true);
+                                CurrentWallpaper.SetAsWallpaper(firstLoad: false, carousePlay: true);
                             }
                         }
                     }
@@ -188,7 +188,7 @@ namespace Wallpaper.Models
                                     if (this.Wallpapers.Count > 0)
                                     {
                                         CurrentWallpaper = Wallpapers[CurrentIndex];
-                                        CurrentWallpaper.SetAsWallpaper(writeToRegister: false, isLog: true);
+                                        CurrentWallpaper.SetAsWallpaper(firstLoad: false, carousePlay: true);
                                     }
                                 });
                             }
@@ -196,7 +196,7 @@ namespace Wallpaper.Models
                             {
                                 CurrentIndex = CurrentIndex + 1;
                                 this.CurrentWallpaper = Wallpapers[CurrentIndex];
-                                CurrentWallpaper.SetAsWallpaper(writeToRegister: false, isLog: true);
+                                CurrentWallpaper.SetAsWallpaper(firstLoad: false, carousePlay: true);
                             }
                         }
                     }
@@ -241,7 +241,7 @@ namespace Wallpaper.Models
                 {
                     CurrentIndex = 0;
                     CurrentWallpaper = Wallpapers[CurrentIndex];
-                    CurrentWallpaper.SetAsWallpaper(writeToRegister: false, isLog: true);
+                    CurrentWallpaper.SetAsWallpaper(firstLoad: false, carousePlay: true);
                 }
             }
         }
@@ -304,7 +304,7 @@ namespace Wallpaper.Models
                             // selection changes either way.
                             if (ConfigHelper.Instance.IsUseCarousel)
                             {
-                                CurrentWallpaper.SetAsWallpaper(writeToRegister: false, isLog: true);
+                                CurrentWallpaper.SetAsWallpaper(firstLoad: false, carousePlay: true);
                             }
                         }
                         else
@@ -314,7 +314,7 @@ namespace Wallpaper.Models
 
                             if (ConfigHelper.Instance.IsUseCarousel)
                             {
-                                CurrentWallpaper.SetAsWallpaper(writeToRegister: false, isLog: true);
+                                CurrentWallpaper.SetAsWallpaper(firstLoad: false, carousePlay: true);
                             }
                         }
                     }
@@ -337,7 +337,7 @@ namespace Wallpaper.Models
 
                 // The first wallpaper is applied at once rather than after one interval.
                 CurrentWallpaper = Wallpapers[0];
-                CurrentWallpaper.SetAsWallpaper(writeToRegister: false, isLog: true);
+                CurrentWallpaper.SetAsWallpaper(firstLoad: false, carousePlay: true);
             }
         }
 
@@ -390,14 +390,14 @@ namespace Wallpaper.Models
                         CurrentIndex = 0;
                         CurrentWallpaper = Wallpapers[CurrentIndex];
 
-                        CurrentWallpaper.SetAsWallpaper(writeToRegister: false, isLog: true);
+                        CurrentWallpaper.SetAsWallpaper(firstLoad: false, carousePlay: true);
                     }
                     else
                     {
                         ++CurrentIndex;
                         CurrentWallpaper = Wallpapers[CurrentIndex];
 
-                        CurrentWallpaper.SetAsWallpaper(writeToRegister: false, isLog: true);
+                        CurrentWallpaper.SetAsWallpaper(firstLoad: false, carousePlay: true);
                     }
                 }
                 else
@@ -417,7 +417,7 @@ namespace Wallpaper.Models
                             if (this.Wallpapers.Count > 0)
                             {
                                 CurrentWallpaper = Wallpapers[CurrentIndex];
-                                CurrentWallpaper.SetAsWallpaper(writeToRegister: false, isLog: true);
+                                CurrentWallpaper.SetAsWallpaper(firstLoad: false, carousePlay: true);
                             }
                         });
                     }
@@ -426,7 +426,7 @@ namespace Wallpaper.Models
                         ++CurrentIndex;
                         CurrentWallpaper = Wallpapers[CurrentIndex];
 
-                        CurrentWallpaper.SetAsWallpaper(writeToRegister: false, isLog: true);
+                        CurrentWallpaper.SetAsWallpaper(firstLoad: false, carousePlay: true);
                     }
                 }
             }
@@ -448,14 +448,14 @@ namespace Wallpaper.Models
                     CurrentIndex = Wallpapers.Count() - 1;
                     CurrentWallpaper = Wallpapers[CurrentIndex];
 
-                    CurrentWallpaper.SetAsWallpaper(writeToRegister: false, isLog: true);
+                    CurrentWallpaper.SetAsWallpaper(firstLoad: false, carousePlay: true);
                 }
                 else
                 {
                     --CurrentIndex;
                     CurrentWallpaper = Wallpapers[CurrentIndex];
 
-                    CurrentWallpaper.SetAsWallpaper(writeToRegister: false, isLog: true);
+                    CurrentWallpaper.SetAsWallpaper(firstLoad: false, carousePlay: true);
                 }
             }
         }
@@ -476,7 +476,7 @@ namespace Wallpaper.Models
                     {
                         CurrentIndex = 0;
                         CurrentWallpaper = Wallpapers[CurrentIndex];
-                        CurrentWallpaper.SetAsWallpaper(writeToRegister: false, isLog: true);
+                        CurrentWallpaper.SetAsWallpaper(firstLoad: false, carousePlay: true);
                     }
                 }
             }

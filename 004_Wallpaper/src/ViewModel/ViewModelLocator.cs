@@ -1,7 +1,6 @@
 using CommonServiceLocator;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Ioc;
-using Torlavex.Models.Messages;
 using NewWallpaperCore.Model;
 using System;
 using System.Windows;
@@ -10,7 +9,6 @@ using Wallpaper.Services;
 using Wallpaper.Tool;
 using Wallpaper.ViewModels;
 using Wallpaper.ViewModels.BuyVip;
-using Wallpaper.ViewModels.ViewModels;
 using Wallpaper.Views;
 
 namespace Wallpaper.ViewModel

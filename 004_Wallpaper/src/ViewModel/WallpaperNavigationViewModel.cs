@@ -294,7 +294,7 @@ namespace Wallpaper.ViewModel
         /// </summary>
         public void OpenUploadDialog()
         {
-            Dialog.Show<UploadPopup>("");
+            Dialog.Show<UploadDialog>("");
         }
 
         #endregion

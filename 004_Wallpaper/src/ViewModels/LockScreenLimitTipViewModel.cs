@@ -5,10 +5,8 @@ using HandyControl.Tools.Extension;
 using Torlavex.AppBase;
 using System;
 using Wallpaper.Helpers;
-using Wallpaper.Messanger;
 using Wallpaper.Models;
 using Wallpaper.ViewModels.BuyVip;
-using Wallpaper.Views.Detail_Beautification;
 
 
 namespace Wallpaper.ViewModels

@@ -5,7 +5,6 @@ using Torlavex.AppBase;
 using Wallpaper.Config;
 using Wallpaper.Enums;
 using Wallpaper.Helpers;
-using Wallpaper.Models.PartialClass.Beautification;
 using Wallpaper.Models.PreviewableModel;
 using Wallpaper.Services;
 using Wallpaper.Tool;

@@ -13,7 +13,6 @@ using MessageBox = HandyControl.Controls.MessageBox;
 using Torlavex.AppBase;
 using Torlavex.AppBase.Account;
 using Torlavex.Models.App;
-using Torlavex.UI.Dialog.Loading;
 using Wallpaper.DataSource.Helper;
 using Wallpaper.Enums;
 using Wallpaper.Helper;

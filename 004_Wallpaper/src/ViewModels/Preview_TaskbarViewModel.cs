@@ -375,8 +375,8 @@ namespace Wallpaper.ViewModels
         /// <summary>
         /// Runs once a second while started. After five ticks, about five seconds after the last
         /// setting change because each change resets the count, a non-VIP user gets the
-        /// subscription prompt, and both of its callbacks stop TaskbarX. The timer then stops and
-        /// the count resets for every user.
+        /// subscription prompt, and both of its callbacks stop TaskbarManager and TaskbarX. The timer then stops
+        /// and the count resets for every user.
         /// </summary>
         private void DispatcherTimer_Tick(object sender, EventArgs e)
         {
@@ -388,9 +388,11 @@ namespace Wallpaper.ViewModels
                 if (!AppManager.Current.Account.User.IsVip)
                     PayHelper.Instance.PopUpVipWallpaperTips(() =>
                     {
+                        TaskbarManager.Instance.Stop();
                         ExcuteTaskBarXCmd(" -stop ");
                     }, () =>
                     {
+                        TaskbarManager.Instance.Stop();
                          ExcuteTaskBarXCmd(" -stop ");
                     }, "设置任务栏风格", FunctionalType.Taskbar, false);
 

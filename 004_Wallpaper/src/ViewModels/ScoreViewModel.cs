@@ -4,8 +4,6 @@ using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using HandyControl.Tools.Extension;
 using Torlavex.AppBase;
-using Torlavex.Config;
-using Torlavex.Tool;
 using Wallpaper.Config;
 using Wallpaper.Helpers;
 using Wallpaper.Services;

@@ -3,9 +3,7 @@ using HandyControl.Controls;
 using HandyControl.Tools;
 using HandyControl.Tools.Extension;
 using Torlavex.AppBase;
-using Torlavex.Config;
 using Torlavex.Qh360Sdk;
-using Torlavex.Tool;
 using System;
 using System.Collections.ObjectModel;
 using Wallpaper.Config;
@@ -13,26 +11,18 @@ using Wallpaper.Enums;
 using Wallpaper.Events;
 using Wallpaper.Helpers;
 using Wallpaper.Infrastructure.Enum;
-using Wallpaper.Infrastructure.Helper;
 using Wallpaper.Models;
-using Wallpaper.MZ;
 using Wallpaper.Services;
-using Wallpaper.ViewModels.Center.UpdateLog;
 using Wallpaper.Views;
 using Wallpaper.Views.Dialog;
-using WindowsHelper;
 using Application = System.Windows.Application;
 using Timer = System.Timers.Timer;
 using Wallpaper.Tool;
 using Newtonsoft.Json.Linq;
 using System.Windows.Threading;
-using Wallpaper.Models.Mission;
 using System.Windows;
 using Torlavex.AppBase.Account.Models;
 using Window = System.Windows.Window;
-using Wallpaper.Wpi;
-using Wallpaper.ViewModel.ViewModels.Center.Setting;
-using NativeMethods = Wallpaper.Helpers.NativeMethods;
 
 namespace Wallpaper.ViewModels
 {

@@ -1,7 +1,6 @@
 using System;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
-using Torlavex.Config;
 using HandyControl.Tools.Extension;
 using Wallpaper.Enums;
 using Wallpaper.Views.Dialog;

@@ -23,6 +23,16 @@ namespace Wallpaper.ViewModels
             set
             {
                 if (Equals(themeModel, value)) return;
+                // A theme that names no part of a kind leaves that kind as it was applied, so it
+                // keeps the part from before and undoing all still reaches it.
+                if (themeModel != null && value != null)
+                {
+                    if (string.IsNullOrEmpty(value.CursorGuid)) value.CursorModel ??= themeModel.CursorModel;
+                    if (string.IsNullOrEmpty(value.TaskbarGuid)) value.TaskbarModel ??= themeModel.TaskbarModel;
+                    if (string.IsNullOrEmpty(value.StartMenuGuid)) value.StartMenuModel ??= themeModel.StartMenuModel;
+                    if (string.IsNullOrEmpty(value.IconGuid)) value.IconModel ??= themeModel.IconModel;
+                    if (string.IsNullOrEmpty(value.FileExplorerGuid)) value.FileExplorerModel ??= themeModel.FileExplorerModel;
+                }
                 themeModel = value;
                 RaisePropertyChanged(nameof(ThemeModel));
             }
@@ -198,11 +208,12 @@ namespace Wallpaper.ViewModels
         }
 
         /// <summary>
-        /// Stops every customisation through the model in one call. ThemeModel must already exist.
+        /// Stops every customisation through the model in one call. Before the data source has
+        /// loaded there is no ThemeModel, and nothing was applied to undo.
         /// </summary>
         public void CleanAllBeatificationCommandHandler()
         {
-            ThemeModel.StopUse();
+            ThemeModel?.StopUse();
         }
 
 

@@ -4,21 +4,16 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
+using System.Net.Http;
 using System.Threading.Tasks;
 using System.Windows.Media;
-using Wallpaper.Cards;
 using Wallpaper.DataSource.Helper;
-using Wallpaper.Extens;
 using Wallpaper.Helper;
-using Wallpaper.ThemeNotecase;
 using static Wallpaper.DataSource.WallpaperMallDataSourceSchema;
 using Wallpaper.Helpers;
 using Wallpaper.Tool;
 
-using Wallpaper_Net.Controls;
-using static Wallpaper.Cards.BannerExtensions;
 using HandyControl.Tools.Extension;
-using Wallpaper.Infrastructure.Helper;
 using System.Windows.Media.Imaging;
 using Microsoft.Win32;
 using System.Net.NetworkInformation;
@@ -26,15 +21,12 @@ using Wallpaper.ViewModel;
 using FFMpegCore;
 using System.Security.Cryptography;
 using MediaInfo;
-using Wallpaper.AccountGraphical.Ptu;
 using System.Text.RegularExpressions;
 using System.Windows;
 using Tencent_Oss_DataSourceHelper = Wallpaper.DataSource.Helper.Tencent_Oss_DataSourceHelper;
 using System.Xml.Linq;
 using Wallpaper.Models;
 using Windows.Services.Maps;
-using Wallpaper.Models.Results;
-using Wallpaper.Models.WebApiClient;
 using static Wallpaper.Models.Constant.UrlConstant;
 using Torlavex.AppBase;
 
@@ -375,18 +367,49 @@ namespace Wallpaper.ViewModels
             string time = System.DateTime.Now.ToString("yyyyMMddHHmmss");
             string ossPath = Path.Combine("wallpaper_upload/", time + "_" + useId + "_" + username + "_" + name + "_" + extension);
             IsUpload = true;
+            bool isUploaded = false;
             #region 上传
-            await Task.Run(() =>
+            await Task.Run(async () =>
             {
-
+                isUploaded = await UploadFileAsync(WallpaperFilePath, ossPath);
             });
             #endregion
             IsUpload = false;
+            if (!isUploaded)
+            {
+                MessageBox.Show(LanguageHelper.GetValue("L_UploadFailTip"));
+                return;
+            }
             // Reports the raw tag text rather than the parsed Wallpaper_Tags list. Runs after
             // IsUpload is cleared.
             AnalysisReportHelper.Report_UploadWallpaper(useId, username, WallpaperUploadName, WallpaperTag, WallpaperComment, PhoneNo);
             Result = 0;
             CloseAction?.Invoke();
+        }
+
+        /// <summary>
+        /// PUTs the file to UploadUrl under its object path ("wallpaper_upload/..."), each path
+        /// segment escaped. False when no upload address is set or the server refuses it.
+        /// </summary>
+        private static async Task<bool> UploadFileAsync(string filePath, string ossPath)
+        {
+            if (UploadUrl == null)
+                return false;
+            try
+            {
+                string url = UploadUrl + string.Join("/", ossPath.Split('/').Select(Uri.EscapeDataString));
+                using (var client = new HttpClient { Timeout = TimeSpan.FromMinutes(30) })
+                using (var stream = File.OpenRead(filePath))
+                using (var response = await client.PutAsync(url, new StreamContent(stream)))
+                {
+                    return response.IsSuccessStatusCode;
+                }
+            }
+            catch (Exception ex)
+            {
+                Torlavex.Common.TorlavexDev.Logger.Error(ex, "UploadWallpaper");
+                return false;
+            }
         }
 
         public void OnWallpaperCategorySelected(string content)

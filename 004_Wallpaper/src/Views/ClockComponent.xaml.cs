@@ -10,8 +10,6 @@ using Wallpaper.Helpers;
 using System.IO;
 using Path = System.IO.Path;
 using System.Windows.Threading;
-using Wallpaper.Methods;
-using Wallpaper.Helpers.ToastHelper;
 namespace Wallpaper.Views
 {
     /// <summary>

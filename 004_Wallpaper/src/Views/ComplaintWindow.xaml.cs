@@ -8,10 +8,7 @@ using System.Windows.Media;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media.Animation;
 using System.Windows.Interop;
-using Wallpaper.Helpers.ToastHelper;
 using Wallpaper.Models;
-using Torlavex.Analysis.Models.MEventType;
-using Torlavex.Analysis.Models.MPlugin;
 
 namespace Wallpaper.Views
 {

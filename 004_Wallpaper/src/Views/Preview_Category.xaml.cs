@@ -2,6 +2,8 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
+using Wallpaper.Tools;
+using Wallpaper.ViewModel;
 
 namespace Wallpaper.Views
 {
@@ -30,6 +32,28 @@ namespace Wallpaper.Views
         private void Preview_Category_Loaded(object sender, RoutedEventArgs e)
         {
 
+        }
+
+        /// <summary>
+        /// Near the bottom and moving down, the next page is loaded. While a page loads, and for
+        /// ten seconds after a load that brought nothing, scrolling loads no more.
+        /// </summary>
+        private async void ListView_ScrollChanged(object sender, ScrollChangedEventArgs e)
+        {
+            double d = e.ExtentHeight != 0 ? (e.VerticalOffset + e.ViewportHeight) / e.ExtentHeight : 0;
+            if (d > 0.9 && e.VerticalChange > 0 && _canScrollTrigger)
+            {
+                _canScrollTrigger = false;
+                int count = await DataContext.AsViewModel<PreviewBase>().AddItemsToWallpapers(false);
+                if (count == 0)
+                {
+                    _scrollThrottleTimer.Start();
+                }
+                else
+                {
+                    _canScrollTrigger = true;
+                }
+            }
         }
 
         private bool IsItemVisible(ListView listView, object item)

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using Wallpaper.Helpers;
 using Wallpaper.Models;
-using Wallpaper.Servers;
 using Wallpaper.Tools;
 using Wallpaper.ViewModels;
 
@@ -57,10 +56,10 @@ namespace Wallpaper.Views
                 // positive change.
                 if (e.VerticalChange > 0)
                 {
-                    int bCount = await DataContext.AsViewModel<Preview_CursorViewModel>().AddItems();
+                    int bCount = await DataContext.AsViewModel<Preview_ClockComponent>().AddItems();
                     // A zero count means nothing new was added. The tip is shown only when more
                     // than 16 items are already listed.
-                    if (bCount==0&& DataContext.AsViewModel<Preview_CursorViewModel>().BTItems.Count > 16)
+                    if (bCount==0&& DataContext.AsViewModel<Preview_ClockComponent>().BTItems.Count > 16)
                     {
                         Wallpaper.Helpers.ToastHelper.ShowMessage(Wallpaper.Tool.LanguageHelper.GetValue("L_MoreMouseTip"));
                     }

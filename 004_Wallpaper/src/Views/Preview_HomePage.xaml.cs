@@ -2,14 +2,9 @@ using HandyControl.Data;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using Wallpaper.Analysis.Models;
-using Wallpaper.Configs;
 using Wallpaper.DataSource;
-using Wallpaper.Extensions;
 using Wallpaper.Helpers;
-using Wallpaper.Infrastructure.Models;
 using Wallpaper.Models;
-using Wallpaper.Models.ModuleData;
 using Wallpaper.Tools;
 using Wallpaper.ViewModels;
 

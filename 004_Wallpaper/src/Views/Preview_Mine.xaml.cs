@@ -5,11 +5,9 @@ using Wallpaper.Tools;
 using Wallpaper.ViewModel;
 using Wallpaper.ViewModels;
 using HandyControl.Tools.Extension;
-using static Wallpaper.Tool.NativeMethods;
 using Microsoft.Win32;
 using Wallpaper.Tool;
 using Wallpaper.Helpers;
-using Wallpaper.Models.ModuleData;
 using static System.Windows.Forms.LinkLabel;
 
 namespace Wallpaper.Views;

@@ -1,5 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
+using Wallpaper.Tools;
+using Wallpaper.ViewModel;
 
 namespace Wallpaper.Views
 {
@@ -18,7 +20,12 @@ namespace Wallpaper.Views
         /// </summary>
         private void ListView_ScrollChanged(object sender, ScrollChangedEventArgs e)
         {
-           
+            // Near the bottom and moving down, the next page of results is loaded.
+            double d = e.ExtentHeight != 0 ? (e.VerticalOffset + e.ViewportHeight) / e.ExtentHeight : 0;
+            if (d > 0.9 && e.VerticalChange > 0)
+            {
+                DataContext.AsViewModel<PreviewBase>().AddItemsToWallpapers(false);
+            }
         }
     }
 }

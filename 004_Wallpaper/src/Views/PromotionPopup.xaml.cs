@@ -7,15 +7,12 @@ using System.Drawing.Drawing2D;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
 using System.Drawing;
-using Wallpaper.EntityBase;
 using Wallpaper.Helpers;
 using Image = System.Windows.Controls.Image;
 using Point = System.Drawing.Point;
-using Wallpaper.Analysis;
 using System.Drawing.Imaging;
 using System.Windows.Threading;
 using Wallpaper.Tool;
-using Wallpaper.ViewModel;
 
 namespace Wallpaper.Views
 {

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Drawing.Drawing2D;
 using System.Windows.Media.Animation;
 using System.Drawing;
-using Wallpaper.EntityBase;
 using Wallpaper.Helpers;
 using Image = System.Windows.Controls.Image;
 

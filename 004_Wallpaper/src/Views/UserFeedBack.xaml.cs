@@ -2,9 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Torlavex.AppBase;
 using Wallpaper.Config;
-using Wallpaper.Helper.DataCollection;
-using Wallpaper.I18n;
-using Wallpaper.Server.Service;
 using Wallpaper.Services;
 using Wallpaper.Tool;
 
@@ -16,7 +13,7 @@ namespace Wallpaper.Views
     public partial class UserFeedBack : UserControl
     {
         /// <summary>
-        /// Only loads the XAML, whose layout is an empty Grid, so this panel shows nothing yet.
+        /// Only loads the XAML: the feedback form, bound to the Locator's UserFeedBackViewModel.
         /// </summary>
         public UserFeedBack()
         {

@@ -10,7 +10,7 @@ namespace Wallpaper.Views
     {
         public WallpaperSetting()
         {
-            // Loads WallpaperSetting.xaml, whose only content is an empty Grid.
+            // Loads WallpaperSetting.xaml: the switches of the Locator's ConfigViewModel.
             InitializeComponent();
         }
     }

@@ -9,6 +9,8 @@ namespace Wallpaper.Infrastructure.Enum
     {
         PreviewImage=0,
         DetailImage=1,
-        MainFile=2
+        MainFile=2,
+        Detail=DetailImage,
+        Main=MainFile
     }
 }

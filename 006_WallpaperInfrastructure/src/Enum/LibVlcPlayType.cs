@@ -8,6 +8,11 @@ namespace Wallpaper.Infrastructure.Enum
     public enum LibVlcPlayType
     {
         LiveWallpaper=0,
-        LockScreenWallpaper=1
+        LockScreenWallpaper=1,
+        VideoWallpaper=LiveWallpaper,
+        /// <summary>
+        /// Played while Windows shuts down, with no wallpaper behind it.
+        /// </summary>
+        SystemShutdown=2
     }
 }

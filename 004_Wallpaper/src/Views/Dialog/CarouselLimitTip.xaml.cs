@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Ink;
 using System.Windows.Interop;
-using Wallpaper.Client;
 using Wallpaper.Config;
 using Wallpaper.Helpers;
 using Wallpaper.Models;

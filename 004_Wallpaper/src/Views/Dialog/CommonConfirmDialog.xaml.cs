@@ -1,10 +1,8 @@
 using System.Windows;
 using System.Windows.Controls;
-using Wallpaper.Client;
 using Wallpaper.Models;
 using Wallpaper.Tools;
 using Wallpaper.ViewModels;
-using Com.Torlavex.Commonlib;
 using Wallpaper.Config;
 using Wallpaper.Helpers;
 

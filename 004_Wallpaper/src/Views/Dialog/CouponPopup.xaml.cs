@@ -1,4 +1,3 @@
-using Com.Torlavex.Commonlib;
 using Torlavex.Analysis;
 using System.Windows;
 using System.Windows.Controls;

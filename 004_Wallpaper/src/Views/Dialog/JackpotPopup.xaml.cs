@@ -1,9 +1,7 @@
-using Com.Torlavex.Commonlib;
 using Torlavex.Analysis;
 using System.Windows;
 using System.Windows.Controls;
 using Wallpaper.Config;
-using Wallpaper.ViewModel;
 using Wallpaper.ViewModels;
 
 namespace Wallpaper.Views.Dialog

@@ -1,9 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using Wallpaper.Config;
-using Wallpaper.DataSource.CacheServices;
-using Wallpaper.DataSource.IO;
-using Wallpaper.DataSource.OnLine;
 using Wallpaper.ViewModels;
 
 namespace Wallpaper.Views.Dialog

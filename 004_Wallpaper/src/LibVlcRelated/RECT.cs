@@ -1,0 +1,17 @@
+using System.Runtime.InteropServices;
+
+namespace Wallpaper.LibVlcRelated
+{
+    /// <summary>
+    /// Win32 RECT as IDesktopWallpaper.GetMonitorRECT returns it: edges in pixels, Right and Bottom
+    /// exclusive.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct RECT
+    {
+        public int Left;
+        public int Top;
+        public int Right;
+        public int Bottom;
+    }
+}

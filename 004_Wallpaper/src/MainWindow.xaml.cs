@@ -1,0 +1,35 @@
+using System.Windows;
+using System.Windows.Input;
+using Wallpaper.Tools;
+using Wallpaper.ViewModel;
+
+namespace Wallpaper
+{
+    /// <summary>
+    /// The main window: the catalogue pages (WallpaperTypesNavigation), the carousel strip
+    /// (CarouselList) and the bar above them, all bound to MainWindowViewModel.
+    /// </summary>
+    public partial class MainWindow : Window
+    {
+        public MainWindow()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// The view model takes the window first (LoadCommand), then opens the start catalogue,
+        /// which needs the window.
+        /// </summary>
+        private void Window_Loaded(object sender, RoutedEventArgs e)
+        {
+            var viewModel = DataContext.AsViewModel<MainWindowViewModel>();
+            viewModel.LoadCommand.Execute(this);
+            viewModel.Loaded();
+        }
+
+        private void SearchBox_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            DataContext.AsViewModel<MainWindowViewModel>().SearchTextMouseLeftButtonDownCommand.Execute(null);
+        }
+    }
+}

@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Concurrent;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace Wallpaper.Tests
+{
+    /// <summary>
+    /// The start (issue 11): Wallpaper.exe's Main runs the program through SingleInstanceWrapper,
+    /// whose Startup starts the application and whose StartupNextInstance carries a later start's
+    /// arguments to RunCommands of the running one.
+    /// </summary>
+    public class Issue11StartTests
+    {
+        /// <summary>
+        /// Records what reaches StartupNextInstance. The base class would hop to the WPF
+        /// application's UI thread first, which does not exist here.
+        /// </summary>
+        private class RecordingWrapper : SingleInstanceWrapper
+        {
+            public readonly BlockingCollection<string[]> NextInstances = new BlockingCollection<string[]>();
+
+            protected override void OnStartupNextInstance(CommandLineEventArgs e)
+            {
+                NextInstances.Add(e.CommandLine.ToArray());
+            }
+        }
+
+        [Fact]
+        public async Task A_second_start_hands_its_arguments_to_the_first_and_does_not_start()
+        {
+            var first = new RecordingWrapper();
+            string[] firstArgs = null;
+            var started = new ManualResetEventSlim();
+            var exit = new ManualResetEventSlim();
+            first.Startup += (sender, e) =>
+            {
+                firstArgs = e.CommandLine.ToArray();
+                started.Set();
+                exit.Wait();
+            };
+            var firstRun = Task.Run(() => first.Run(new[] { "startup" }));
+            try
+            {
+                Assert.True(started.Wait(10000));
+
+                var second = new RecordingWrapper();
+                bool secondStarted = false;
+                second.Startup += (sender, e) => secondStarted = true;
+                second.Run(new[] { "ChangeWallPaper", "x y" });
+
+                Assert.False(secondStarted);
+                Assert.True(first.NextInstances.TryTake(out var handed, 10000));
+                Assert.Equal(new[] { "ChangeWallPaper", "x y" }, handed);
+                Assert.Equal(new[] { "startup" }, firstArgs);
+            }
+            finally
+            {
+                exit.Set();
+                await firstRun.WaitAsync(TimeSpan.FromSeconds(10));
+            }
+        }
+
+        [Fact]
+        public async Task After_the_first_instance_has_ended_the_next_start_runs_on_its_own()
+        {
+            var first = new RecordingWrapper();
+            first.Startup += (sender, e) => { };
+            await Task.Run(() => first.Run(new string[0])).WaitAsync(TimeSpan.FromSeconds(10));
+
+            var next = new RecordingWrapper();
+            string[] nextArgs = null;
+            next.Startup += (sender, e) => nextArgs = e.CommandLine.ToArray();
+            await Task.Run(() => next.Run(new[] { "DoNotDisplayMainWindow" })).WaitAsync(TimeSpan.FromSeconds(10));
+
+            Assert.Equal(new[] { "DoNotDisplayMainWindow" }, nextArgs);
+        }
+    }
+}

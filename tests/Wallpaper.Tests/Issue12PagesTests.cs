@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Newtonsoft.Json.Linq;
+using Wallpaper.Helpers;
+using Wallpaper.Models;
+using Wallpaper.Tests.Support;
+using Xunit;
+
+namespace Wallpaper.Tests
+{
+    // Settings (ConfigHelper) and the upload's checks (UploadViewModel) are not tested here: every
+    // ConfigHelper instance reads its default zoom text through LanguageHelper (WPF's Application)
+    // and the screen size through user32/gdi32, and UploadViewModel's constructor and checks read
+    // LanguageHelper too, so neither runs without the WPF runtime.
+    public class Issue12PagesTests
+    {
+        public Issue12PagesTests() => TempAppData.Use();
+
+        private static ComplaintModel Complaint(string details, string phone) => new ComplaintModel
+        {
+            ProjectName = "Wallpaper",
+            ComplaintDetails = details,
+            PhoneNumber = phone,
+            OrderNumber = "20240101001",
+            Photos = new List<byte[]> { new byte[] { 1, 2, 3 } }
+        };
+
+        [Fact]
+        public async Task ComplaintIsPostedWithTheFieldsOfTheForm()
+        {
+            using var server = new LocalHttpServer();
+            server.Routes["/complaint"] = "{}";
+            Environment.SetEnvironmentVariable("WALLPAPER_SERVER_FEEDBACK", server.BaseUrl);
+
+            string[] errors = await ComplaintHelper.SubmitAsync(Complaint("The wallpaper was not set.", "13800000000"));
+
+            Assert.Empty(errors);
+            string request = Assert.Single(server.Requests);
+            Assert.StartsWith("/complaint ", request);
+            var body = JObject.Parse(request.Substring("/complaint ".Length));
+            Assert.Equal("Wallpaper", (string)body["ProjectName"]);
+            Assert.Equal("The wallpaper was not set.", (string)body["ComplaintDetails"]);
+            Assert.Equal("13800000000", (string)body["PhoneNumber"]);
+            Assert.Equal("20240101001", (string)body["OrderNumber"]);
+            Assert.Equal(Convert.ToBase64String(new byte[] { 1, 2, 3 }), (string)body["Photos"][0]);
+        }
+
+        [Theory]
+        [InlineData("", "13800000000", "L_ComplaintDetailsNullTip")]
+        [InlineData("   ", "13800000000", "L_ComplaintDetailsNullTip")]
+        [InlineData("details", "", "L_ComplaintPhoneErrorTip")]
+        [InlineData("details", "1380000000", "L_ComplaintPhoneErrorTip")]
+        public async Task ComplaintWithARequiredFieldEmptyOrWrongIsNotSent(string details, string phone, string expected)
+        {
+            using var server = new LocalHttpServer();
+            server.Routes["/complaint"] = "{}";
+            Environment.SetEnvironmentVariable("WALLPAPER_SERVER_FEEDBACK", server.BaseUrl);
+
+            string[] errors = await ComplaintHelper.SubmitAsync(Complaint(details, phone));
+
+            Assert.Equal(new[] { expected }, errors);
+            Assert.Empty(server.Requests);
+        }
+
+        [Fact]
+        public async Task ComplaintRefusedByTheServerReportsFailure()
+        {
+            using var server = new LocalHttpServer();
+            Environment.SetEnvironmentVariable("WALLPAPER_SERVER_FEEDBACK", server.BaseUrl);
+
+            string[] errors = await ComplaintHelper.SubmitAsync(Complaint("details", "13800000000"));
+
+            Assert.Equal(new[] { "L_ComplaintFailTip" }, errors);
+        }
+    }
+}

@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using Wallpaper.Helpers;
+using Wallpaper.Infrastructure.Enum;
+using Wallpaper.LibVlcRelated;
+using Xunit;
+
+namespace Wallpaper.Tests
+{
+    // The rules under setting a wallpaper: which screen an index or a device name selects, which
+    // file size the screens ask for, and how a video is laid out. Screen.AllScreens, user32 and
+    // the desktop wallpaper COM object need Windows; these tests call the parts that take plain
+    // values.
+    public class Issue7SetWallpaperTests
+    {
+        private static readonly string[] TwoScreens = { @"\\.\DISPLAY1", @"\\.\DISPLAY2" };
+
+        [Fact]
+        public void ScreenIndexAndDeviceNameSelectTheSameWallpaperWindowKey()
+        {
+            // VideoRender stores a screen's window under the name of its index and removes it by
+            // the name of the Screen, so both must agree, whatever the case of the device name.
+            Assert.Equal("DISPLAY2", WallpaperDesktopHelper.GetScreenNameAt(TwoScreens, 1));
+            Assert.Equal(WallpaperDesktopHelper.GetScreenNameAt(TwoScreens, 1), WallpaperDesktopHelper.GetScreenNameOfDevice(@"\\.\display2"));
+            Assert.NotEqual(WallpaperDesktopHelper.GetScreenNameAt(TwoScreens, 0), WallpaperDesktopHelper.GetScreenNameAt(TwoScreens, 1));
+            Assert.Null(WallpaperDesktopHelper.GetScreenNameOfDevice(" "));
+        }
+
+        [Theory]
+        [InlineData(2)]
+        [InlineData(-1)]
+        public void ScreenIndexOutsideTheScreensIsRejected(int index)
+        {
+            var ex = Assert.Throws<ArgumentOutOfRangeException>(() => WallpaperDesktopHelper.GetScreenNameAt(TwoScreens, index));
+            Assert.Equal("screenIndex", ex.ParamName);
+        }
+
+        [Theory]
+        [InlineData(1366, 768, ResolutionType.Lower_1080P)]
+        [InlineData(1920, 1080, ResolutionType.Full_1080P)]
+        [InlineData(1080, 1920, ResolutionType.Full_1080P)]
+        [InlineData(1920, 1200, ResolutionType.Upper_1080P)]
+        [InlineData(3440, 1440, ResolutionType.Full_2K)]
+        [InlineData(3840, 2160, ResolutionType.Full_UHD)]
+        public void ScreenSizePicksTheWallpaperFileSize(int width, int height, ResolutionType expected)
+        {
+            Assert.Equal(expected, ResolutionHelper.GetResolutionType(width, height));
+        }
+
+        [Fact]
+        public void LargestScreenDecidesTheFileSize()
+        {
+            var screens = new List<Size> { new Size(1920, 1080), new Size(3840, 2160), new Size(2560, 1440) };
+
+            Assert.Equal(ResolutionType.Full_UHD, ResolutionHelper.GetScreenResolution(screens));
+            Assert.Equal(ResolutionType.Lower_1080P, ResolutionHelper.GetScreenResolution(new List<Size>()));
+        }
+
+        [Fact]
+        public void VideoIsScaledToCoverTheScreen()
+        {
+            Assert.Equal(1200.0 / 1080, ResolutionHelper.CoverScale(1920, 1080, 1920, 1200), 6);
+            Assert.Equal(2.0, ResolutionHelper.CoverScale(1920, 1080, 3840, 2160), 6);
+            // Size not known yet: 0 lets LibVLC fit the video to the window.
+            Assert.Equal(0, ResolutionHelper.CoverScale(0, 0, 1920, 1080));
+        }
+    }
+}
