@@ -291,9 +291,13 @@ namespace Wallpaper
                 // entry at position 4 becomes category index 1.
                 var categoryIndex = Tencent_Oss_DataSourceHelper.Instance.dataSource.OssDS.Categorys_1
                     .IndexOf(selectedValue) - 3;
+                // Up to 10 previews, never more than the category holds (the lookup indexes that
+                // many entries).
+                var count = Math.Min(10, Tencent_Oss_DataSourceHelper.Instance.dataSource.OssDS.WallpaperModels
+                    .Count(v => v.Type == (int)Infrastructure.Enum.WallpaperType.Picture && v.Category == categoryIndex));
                 MoreWallpapers =
                     await Models.Wallpaper.GetCirculationPreviewWallpaperFormInternet(
-                        Infrastructure.Enum.WallpaperType.Picture, categoryIndex);
+                        Infrastructure.Enum.WallpaperType.Picture, categoryIndex, count);
             }
         }
 
@@ -324,7 +328,7 @@ namespace Wallpaper
                         {
                             if (ConfigHelper.Instance.AutoCarousel && ConfigHelper.Instance.CirculationType == 0)
                             {
-                                var item = await Models.Wallpaper.GetRandomWallpaperFormInternet();
+                                var item = await Models.Wallpaper.GetRandomWallpaperFormInternet(Infrastructure.Enum.WallpaperType.Picture);
                                 // The loop runs on a pool thread, so the wallpaper is applied on
                                 // the UI dispatcher. Invoke returns at the lambda's first await,
                                 // so the report is sent before the apply finishes.

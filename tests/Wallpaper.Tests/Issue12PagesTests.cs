@@ -1,7 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Threading.Tasks;
+using LiteDB;
 using Newtonsoft.Json.Linq;
+using Wallpaper.Enums;
 using Wallpaper.Helpers;
 using Wallpaper.Models;
 using Wallpaper.Tests.Support;
@@ -72,6 +76,33 @@ namespace Wallpaper.Tests
             string[] errors = await ComplaintHelper.SubmitAsync(Complaint("details", "13800000000"));
 
             Assert.Equal(new[] { "L_ComplaintFailTip" }, errors);
+        }
+
+        [Fact]
+        public void ReportQueueIsStoredInLiteDbAndDeletedOnClose()
+        {
+            AnalysisReportHelper.uetMsgRepository = new BingUetMsgRepository();
+            string dbPath = AnalysisReportHelper.uetMsgRepository._dbPath;
+
+            AnalysisReportHelper.Report_InitRalvovan();
+            AnalysisReportHelper.Report_LoginRalvovan();
+            AnalysisReportHelper.Report_PurchaseRalvovan(12.5);
+            AnalysisReportHelper.Report_CustomEvent("OpenVip");
+
+            using (var db = new LiteDatabase(new ConnectionString { Filename = dbPath, Connection = ConnectionType.Shared }))
+            {
+                var messages = db.GetCollection<BingUetMsgModel>(BingUetMsgRepository.CollectionName).FindAll().ToList();
+                Assert.Equal(new[] { BingUetMsgTypeEnum.Activation, BingUetMsgTypeEnum.Login, BingUetMsgTypeEnum.Purchase, BingUetMsgTypeEnum.Custom },
+                    messages.Select(m => m.BingUetMsgType));
+                Assert.Equal("UserLogin", messages[1].ActionName);
+                Assert.Equal(12.5, messages[2].Price);
+                Assert.Equal("OpenVip", messages[3].ActionName);
+                Assert.All(messages, m => Assert.False(m.IsSended));
+            }
+
+            // Closing the client drops whatever is still queued.
+            AnalysisReportHelper.CloseRalvovanAnalysis();
+            Assert.False(File.Exists(dbPath));
         }
     }
 }

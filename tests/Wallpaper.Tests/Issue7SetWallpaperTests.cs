@@ -4,17 +4,43 @@ using System.Drawing;
 using Wallpaper.Helpers;
 using Wallpaper.Infrastructure.Enum;
 using Wallpaper.LibVlcRelated;
+using Wallpaper.Models;
+using Wallpaper.Views;
 using Xunit;
 
 namespace Wallpaper.Tests
 {
-    // The rules under setting a wallpaper: which screen an index or a device name selects, which
-    // file size the screens ask for, and how a video is laid out. Screen.AllScreens, user32 and
-    // the desktop wallpaper COM object need Windows; these tests call the parts that take plain
-    // values.
+    // The rules under setting a wallpaper: what the screen picker hands on, which screen an index
+    // or a device name selects, which file size the screens ask for, and how a video is laid out.
+    // Screen.AllScreens, user32 and the desktop wallpaper COM object need Windows; these tests call
+    // the parts that take plain values.
     public class Issue7SetWallpaperTests
     {
         private static readonly string[] TwoScreens = { @"\\.\DISPLAY1", @"\\.\DISPLAY2" };
+
+        [Fact]
+        public void ScreenPickerOptionIsAllScreensOrCarriesItsScreen()
+        {
+            // The picker lists the all-screens option first, then one option per screen; the
+            // chosen option's ScreenModel (with its Screen) is what SetWallpaperForScreen gets.
+            var all = ScreenWallpaperSelectOption.CreateAllScreensOption();
+            Assert.True(all.IsAllScreens);
+            Assert.Null(all.Screen);
+            Assert.False(all.IsMain);
+
+            var second = new ScreenModel { ScreenName = "屏幕 2", ScreenDescription = "2560 × 1440", ScreenIndex = 1, IsMain = true };
+            var option = ScreenWallpaperSelectOption.CreateScreenOption(second);
+            Assert.False(option.IsAllScreens);
+            Assert.Same(second, option.Screen);
+            Assert.Equal("屏幕 2", option.Title);
+            Assert.Equal("2560 × 1440", option.Description);
+            Assert.True(option.IsMain);
+
+            // An option without a screen is neither: the picker stays open on it.
+            var empty = ScreenWallpaperSelectOption.CreateScreenOption(null);
+            Assert.False(empty.IsAllScreens);
+            Assert.Null(empty.Screen);
+        }
 
         [Fact]
         public void ScreenIndexAndDeviceNameSelectTheSameWallpaperWindowKey()

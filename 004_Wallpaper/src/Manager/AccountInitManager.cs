@@ -546,7 +546,7 @@ namespace Wallpaper.Manager
                         // 针对360 渠道调用远程配置
                         var jsonString =
                             DownloadJsonAsync(
-                                "http://feedback.example/AdverPlugins/Wallpaper/AdverPlugins-Wallpaper-QihuIntermodal-recommend.json");
+                                (ServerSettings.Get("Feedback") ?? "http://feedback.example/") + "AdverPlugins/Wallpaper/AdverPlugins-Wallpaper-QihuIntermodal-recommend.json");
                         if (!string.IsNullOrEmpty(jsonString))
                         {
                             // Only the outer keys are used, as registry subkey names under

@@ -2,6 +2,7 @@ using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using HandyControl.Controls;
 using HandyControl.Data;
+using HandyControl.Tools.Extension;
 using System.Collections.ObjectModel;
 using Wallpaper.DataSource.Helper;
 using Wallpaper.Enums;
@@ -294,7 +295,7 @@ namespace Wallpaper.ViewModel
         /// </summary>
         public void OpenUploadDialog()
         {
-            Dialog.Show<UploadDialog>("");
+            Dialog.Show<UploadDialog>("").GetResultAsync<int>();
         }
 
         #endregion
