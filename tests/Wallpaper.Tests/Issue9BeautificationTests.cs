@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.IO.Compression;
 using System.Linq;
 using System.Net.Http;
 using System.Runtime.CompilerServices;
+using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.Win32;
 using Wallpaper.DataSource.Helper;
@@ -129,6 +129,9 @@ namespace Wallpaper.Tests
             theme.IconModel = Part<Icon>(log, "i");
 
             await theme.Use();
+            // UseMainFile is async void: Use returns at its first real wait, the catalogue lookup
+            // of the cursor, and the parts follow.
+            Assert.True(SpinWait.SpinUntil(() => log.Count == 3, TimeSpan.FromSeconds(10)));
 
             Assert.Equal(File.ReadAllBytes(Path.Combine(_server.Folder, "Beautification", "Theme", ThemeGuid + "_preview.jpg")),
                 File.ReadAllBytes(theme.PreviewImagePath));
@@ -137,19 +140,18 @@ namespace Wallpaper.Tests
             Assert.Equal(new[] { "use taskbar t", "use fileexplorer f", "use icon i" }, log);
         }
 
-        [Theory]
-        [InlineData(typeof(CursorModel))]
-        [InlineData(typeof(TaskbarModel))]
-        [InlineData(typeof(StartMenuModel))]
-        [InlineData(typeof(IconModel))]
-        [InlineData(typeof(FileExplorerModel))]
-        [InlineData(typeof(ThemeModel))]
-        public void NoBeautificationIsFreeToUseWhateverTheCatalogueSays(Type kind)
+        [Fact]
+        public void NoBeautificationIsFreeToUseWhateverTheCatalogueSays()
         {
-            var model = (BeautificationModel)RuntimeHelpers.GetUninitializedObject(kind);
-            model.IsFree = 1;
-
-            Assert.False(model.IsFreeUse());
+            var kinds = new BeautificationModel[]
+            {
+                Make<CursorModel>(), Make<TaskbarModel>(), Make<StartMenuModel>(), Make<IconModel>(), Make<FileExplorerModel>(), Make<ThemeModel>()
+            };
+            foreach (var model in kinds)
+            {
+                model.IsFree = 1;
+                Assert.False(model.IsFreeUse(), model.GetType().Name);
+            }
         }
 
         [Fact]
