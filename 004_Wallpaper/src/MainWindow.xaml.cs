@@ -1,7 +1,9 @@
 using System.Windows;
 using System.Windows.Input;
+using Wallpaper.Helpers;
 using Wallpaper.Tools;
 using Wallpaper.ViewModel;
+using Wallpaper.Views;
 
 namespace Wallpaper
 {
@@ -25,6 +27,20 @@ namespace Wallpaper
             var viewModel = DataContext.AsViewModel<MainWindowViewModel>();
             viewModel.LoadCommand.Execute(this);
             viewModel.Loaded();
+            // The desktop pendant, shown while widgets are on; the setting page switches it.
+            viewModel.OpenOrShutDownPendant = open =>
+            {
+                if (open)
+                {
+                    viewModel.dragDropButtonsWindow ??= new DragDropButtonsWindow();
+                    viewModel.dragDropButtonsWindow.Show();
+                }
+                else
+                {
+                    viewModel.dragDropButtonsWindow?.Hide();
+                }
+            };
+            viewModel.OpenOrShutDownPendant(ConfigHelper.Instance.IsEnablingWidgets);
         }
 
         private void SearchBox_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)

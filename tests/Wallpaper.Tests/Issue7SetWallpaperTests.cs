@@ -1,9 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Runtime.InteropServices;
 using Wallpaper.Helpers;
 using Wallpaper.Infrastructure.Enum;
 using Wallpaper.LibVlcRelated;
+using Wallpaper.LibVlcRelated.Interface;
+using Wallpaper.LibVlcRelated.WinAPIEnum;
+using Wallpaper.Manager;
 using Wallpaper.Models;
 using Wallpaper.Views;
 using Xunit;
@@ -11,7 +15,8 @@ using Xunit;
 namespace Wallpaper.Tests
 {
     // The rules under setting a wallpaper: what the screen picker hands on, which screen an index
-    // or a device name selects, which file size the screens ask for, and how a video is laid out.
+    // or a device name selects, which monitor of the Windows desktop wallpaper object a screen is,
+    // which file size the screens ask for, and how a picture or video is laid out.
     // Screen.AllScreens, user32 and the desktop wallpaper COM object need Windows; these tests call
     // the parts that take plain values.
     public class Issue7SetWallpaperTests
@@ -62,6 +67,21 @@ namespace Wallpaper.Tests
             Assert.Equal("screenIndex", ex.ParamName);
         }
 
+        [Fact]
+        public void ScreenSetsOnTheMonitorWithItsRectangle()
+        {
+            var desktop = new FakeDesktopWallpaper(
+                ("gone", null),
+                ("left", new RECT { Left = 0, Top = 0, Right = 1920, Bottom = 1080 }),
+                ("right", new RECT { Left = 1920, Top = 0, Right = 4480, Bottom = 1440 }));
+
+            Assert.Equal("right", SetWallpaperManager.FindMonitorId(desktop, new Rectangle(1920, 0, 2560, 1440)));
+            Assert.Equal("left", SetWallpaperManager.FindMonitorId(desktop, new Rectangle(0, 0, 1920, 1080)));
+            // No monitor has these bounds: nothing is chosen (a null id would mean every monitor).
+            Assert.Null(SetWallpaperManager.FindMonitorId(desktop, new Rectangle(0, 0, 1280, 720)));
+            Assert.DoesNotContain(desktop.AskedIndexes, i => i >= 3);
+        }
+
         [Theory]
         [InlineData(1366, 768, ResolutionType.Lower_1080P)]
         [InlineData(1920, 1080, ResolutionType.Full_1080P)]
@@ -83,6 +103,16 @@ namespace Wallpaper.Tests
             Assert.Equal(ResolutionType.Lower_1080P, ResolutionHelper.GetScreenResolution(new List<Size>()));
         }
 
+        [Theory]
+        [InlineData(1, DesktopWallpaperPosition.DWPOS_FILL)]
+        [InlineData(2, DesktopWallpaperPosition.DWPOS_FIT)]
+        [InlineData(3, DesktopWallpaperPosition.DWPOS_STRETCH)]
+        [InlineData(0, DesktopWallpaperPosition.DWPOS_FILL)]
+        public void SetWallpaperWayPicksThePosition(int way, DesktopWallpaperPosition expected)
+        {
+            Assert.Equal(expected, SetWallpaperManager.GetWallpaperPosition(way));
+        }
+
         [Fact]
         public void VideoIsScaledToCoverTheScreen()
         {
@@ -90,6 +120,49 @@ namespace Wallpaper.Tests
             Assert.Equal(2.0, ResolutionHelper.CoverScale(1920, 1080, 3840, 2160), 6);
             // Size not known yet: 0 lets LibVLC fit the video to the window.
             Assert.Equal(0, ResolutionHelper.CoverScale(0, 0, 1920, 1080));
+        }
+
+        // Monitors in order; a null rectangle is a monitor id that is no longer attached, which
+        // the real object reports with an error.
+        private sealed class FakeDesktopWallpaper : IDesktopWallpaper
+        {
+            private readonly (string Id, RECT? Rect)[] _monitors;
+
+            public FakeDesktopWallpaper(params (string Id, RECT? Rect)[] monitors) => _monitors = monitors;
+
+            public List<uint> AskedIndexes { get; } = new List<uint>();
+
+            public uint GetMonitorDevicePathCount() => (uint)_monitors.Length;
+
+            public string GetMonitorDevicePathAt(uint monitorIndex)
+            {
+                AskedIndexes.Add(monitorIndex);
+                return _monitors[monitorIndex].Id;
+            }
+
+            public RECT GetMonitorRECT(string monitorID)
+            {
+                foreach (var monitor in _monitors)
+                {
+                    if (monitor.Id == monitorID && monitor.Rect.HasValue)
+                        return monitor.Rect.Value;
+                }
+                throw new COMException("Monitor not attached", unchecked((int)0x80070490));
+            }
+
+            public void SetWallpaper(string monitorID, string wallpaper) => throw new NotSupportedException();
+            public string GetWallpaper(string monitorID) => throw new NotSupportedException();
+            public void SetBackgroundColor(uint color) => throw new NotSupportedException();
+            public uint GetBackgroundColor() => throw new NotSupportedException();
+            public void SetPosition(DesktopWallpaperPosition position) => throw new NotSupportedException();
+            public DesktopWallpaperPosition GetPosition() => throw new NotSupportedException();
+            public void SetSlideshow(IntPtr items) => throw new NotSupportedException();
+            public IntPtr GetSlideshow() => throw new NotSupportedException();
+            public void SetSlideshowOptions(DesktopSlideshowOptions options, uint slideshowTick) => throw new NotSupportedException();
+            public void GetSlideshowOptions(out DesktopSlideshowOptions options, out uint slideshowTick) => throw new NotSupportedException();
+            public void AdvanceSlideshow(string monitorID, DesktopSlideshowDirection direction) => throw new NotSupportedException();
+            public DesktopSlideshowState GetStatus() => throw new NotSupportedException();
+            public void Enable(bool enable) => throw new NotSupportedException();
         }
     }
 }
