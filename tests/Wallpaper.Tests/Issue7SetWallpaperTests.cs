@@ -103,14 +103,14 @@ namespace Wallpaper.Tests
             Assert.Equal(ResolutionType.Lower_1080P, ResolutionHelper.GetScreenResolution(new List<Size>()));
         }
 
-        [Theory]
-        [InlineData(1, DesktopWallpaperPosition.DWPOS_FILL)]
-        [InlineData(2, DesktopWallpaperPosition.DWPOS_FIT)]
-        [InlineData(3, DesktopWallpaperPosition.DWPOS_STRETCH)]
-        [InlineData(0, DesktopWallpaperPosition.DWPOS_FILL)]
-        public void SetWallpaperWayPicksThePosition(int way, DesktopWallpaperPosition expected)
+        [Fact]
+        public void SetWallpaperWayPicksThePosition()
         {
-            Assert.Equal(expected, SetWallpaperManager.GetWallpaperPosition(way));
+            // The ways of the settings page: 1 fill, 2 fit, 3 stretch; anything else fills.
+            Assert.Equal(DesktopWallpaperPosition.DWPOS_FILL, SetWallpaperManager.GetWallpaperPosition(1));
+            Assert.Equal(DesktopWallpaperPosition.DWPOS_FIT, SetWallpaperManager.GetWallpaperPosition(2));
+            Assert.Equal(DesktopWallpaperPosition.DWPOS_STRETCH, SetWallpaperManager.GetWallpaperPosition(3));
+            Assert.Equal(DesktopWallpaperPosition.DWPOS_FILL, SetWallpaperManager.GetWallpaperPosition(0));
         }
 
         [Fact]

@@ -432,6 +432,17 @@ namespace Wallpaper.Manager
                 }
 
                 await SetInitAnalysisAsync();
+                // 上报硬件信息: one GetHardwareInfo key per hardware helper, read off the UI thread.
+                _ = Task.Run(() =>
+                {
+                    AnalysisReportHelper.Report_Hardware("Cpu", JsonConvert.SerializeObject(CpuHelper.GetProcessorInformation()));
+                    AnalysisReportHelper.Report_Hardware("Memory", JsonConvert.SerializeObject(MemoryHelper.GetMemoryInfo()));
+                    AnalysisReportHelper.Report_Hardware("MainBoard", JsonConvert.SerializeObject(MainBoardHelper.GetMainBoardInfo()));
+                    AnalysisReportHelper.Report_Hardware("HardDrive", JsonConvert.SerializeObject(HardDriveHelper.GetHardDriveInfo()));
+                    AnalysisReportHelper.Report_Hardware("GraphicsCard", JsonConvert.SerializeObject(GraphicsCardHelper.GetGraphicsCardInfo()));
+                    AnalysisReportHelper.Report_Hardware("SoundCard", JsonConvert.SerializeObject(SoundCardHelper.SoundCardCardInfo()));
+                    AnalysisReportHelper.Report_Hardware("NetworkCard", JsonConvert.SerializeObject(NetworkCardHelper.GetNetworkAdapters()));
+                });
 
                 if (AppConfigManager.PackageChannel == PublishPlatform.MicrosoftSdk && AppConfigManager.IsAbroad)
                 {
