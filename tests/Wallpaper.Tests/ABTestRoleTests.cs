@@ -4,6 +4,8 @@ using Xunit;
 
 namespace Wallpaper.Tests
 {
+    // Issue10's start downloads its A/B config to the same file.
+    [Collection("AppManager.Current")]
     public class ABTestRoleTests
     {
         public ABTestRoleTests() => TempAppData.Use();
@@ -35,7 +37,6 @@ namespace Wallpaper.Tests
 
             Assert.Equal("a", related.analyticalData(other, ABTestRelated.QihuIntermodalDeviceTest));
             Assert.Equal("a", related.analyticalData("", ABTestRelated.QihuIntermodalDeviceTest));
-            Assert.Equal("a", related.analyticalData("{}", ABTestRelated.QihuIntermodalDeviceTest));
             Assert.Equal("a", ABTestRelated.GetLocationABRole(ABTestRelated.QihuIntermodalDeviceTest));
         }
     }

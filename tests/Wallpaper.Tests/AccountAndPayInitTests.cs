@@ -13,8 +13,12 @@ namespace Wallpaper.Tests
     {
         private readonly AppManager _app = new AppManager();
 
-        public AccountAndPayInitTests() =>
+        public AccountAndPayInitTests()
+        {
+            // SetAppConfig marks the first run in the local store under the per-user data root.
+            TempAppData.Use();
             _app.SetAppConfig(new AppConfig { AppInfo = new AppInfo { Package = "com.example.wallpaper", Platform = PublishPlatform.Official } });
+        }
 
         private async Task<bool> RegisterFrom(string configArray)
         {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -28,9 +29,24 @@ namespace Wallpaper.Tests
             }
         }
 
+        /// <summary>
+        /// The instance name comes from the program's path, which is dotnet's for every test run
+        /// on this machine: runs going at once take turns through this file lock.
+        /// </summary>
+        private static FileStream TakeTurn()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "wallpaper-tests-single-instance.lock");
+            for (int i = 0; ; i++)
+            {
+                try { return new FileStream(path, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None); }
+                catch (IOException) when (i < 600) { Thread.Sleep(100); }
+            }
+        }
+
         [Fact]
         public async Task A_second_start_hands_its_arguments_to_the_first_and_does_not_start()
         {
+            using var turn = TakeTurn();
             var first = new RecordingWrapper();
             string[] firstArgs = null;
             var started = new ManualResetEventSlim();
@@ -66,6 +82,7 @@ namespace Wallpaper.Tests
         [Fact]
         public async Task After_the_first_instance_has_ended_the_next_start_runs_on_its_own()
         {
+            using var turn = TakeTurn();
             var first = new RecordingWrapper();
             first.Startup += (sender, e) => { };
             await Task.Run(() => first.Run(new string[0])).WaitAsync(TimeSpan.FromSeconds(10));

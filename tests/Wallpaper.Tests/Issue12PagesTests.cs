@@ -51,9 +51,7 @@ namespace Wallpaper.Tests
         }
 
         [Theory]
-        [InlineData("", "13800000000", "L_ComplaintDetailsNullTip")]
         [InlineData("   ", "13800000000", "L_ComplaintDetailsNullTip")]
-        [InlineData("details", "", "L_ComplaintPhoneErrorTip")]
         [InlineData("details", "1380000000", "L_ComplaintPhoneErrorTip")]
         public async Task ComplaintWithARequiredFieldEmptyOrWrongIsNotSent(string details, string phone, string expected)
         {

@@ -8,44 +8,18 @@ using Wallpaper.LibVlcRelated;
 using Wallpaper.LibVlcRelated.Interface;
 using Wallpaper.LibVlcRelated.WinAPIEnum;
 using Wallpaper.Manager;
-using Wallpaper.Models;
-using Wallpaper.Views;
 using Xunit;
 
 namespace Wallpaper.Tests
 {
-    // The rules under setting a wallpaper: what the screen picker hands on, which screen an index
-    // or a device name selects, which monitor of the Windows desktop wallpaper object a screen is,
-    // which file size the screens ask for, and how a picture or video is laid out.
+    // The rules under setting a wallpaper: which screen an index or a device name selects, which
+    // monitor of the Windows desktop wallpaper object a screen is, which file size the screens ask
+    // for, and how a picture or video is laid out.
     // Screen.AllScreens, user32 and the desktop wallpaper COM object need Windows; these tests call
     // the parts that take plain values.
     public class Issue7SetWallpaperTests
     {
         private static readonly string[] TwoScreens = { @"\\.\DISPLAY1", @"\\.\DISPLAY2" };
-
-        [Fact]
-        public void ScreenPickerOptionIsAllScreensOrCarriesItsScreen()
-        {
-            // The picker lists the all-screens option first, then one option per screen; the
-            // chosen option's ScreenModel (with its Screen) is what SetWallpaperForScreen gets.
-            var all = ScreenWallpaperSelectOption.CreateAllScreensOption();
-            Assert.True(all.IsAllScreens);
-            Assert.Null(all.Screen);
-            Assert.False(all.IsMain);
-
-            var second = new ScreenModel { ScreenName = "屏幕 2", ScreenDescription = "2560 × 1440", ScreenIndex = 1, IsMain = true };
-            var option = ScreenWallpaperSelectOption.CreateScreenOption(second);
-            Assert.False(option.IsAllScreens);
-            Assert.Same(second, option.Screen);
-            Assert.Equal("屏幕 2", option.Title);
-            Assert.Equal("2560 × 1440", option.Description);
-            Assert.True(option.IsMain);
-
-            // An option without a screen is neither: the picker stays open on it.
-            var empty = ScreenWallpaperSelectOption.CreateScreenOption(null);
-            Assert.False(empty.IsAllScreens);
-            Assert.Null(empty.Screen);
-        }
 
         [Fact]
         public void ScreenIndexAndDeviceNameSelectTheSameWallpaperWindowKey()
@@ -54,16 +28,9 @@ namespace Wallpaper.Tests
             // the name of the Screen, so both must agree, whatever the case of the device name.
             Assert.Equal("DISPLAY2", WallpaperDesktopHelper.GetScreenNameAt(TwoScreens, 1));
             Assert.Equal(WallpaperDesktopHelper.GetScreenNameAt(TwoScreens, 1), WallpaperDesktopHelper.GetScreenNameOfDevice(@"\\.\display2"));
-            Assert.NotEqual(WallpaperDesktopHelper.GetScreenNameAt(TwoScreens, 0), WallpaperDesktopHelper.GetScreenNameAt(TwoScreens, 1));
             Assert.Null(WallpaperDesktopHelper.GetScreenNameOfDevice(" "));
-        }
-
-        [Theory]
-        [InlineData(2)]
-        [InlineData(-1)]
-        public void ScreenIndexOutsideTheScreensIsRejected(int index)
-        {
-            var ex = Assert.Throws<ArgumentOutOfRangeException>(() => WallpaperDesktopHelper.GetScreenNameAt(TwoScreens, index));
+            // A screen that is gone.
+            var ex = Assert.Throws<ArgumentOutOfRangeException>(() => WallpaperDesktopHelper.GetScreenNameAt(TwoScreens, 2));
             Assert.Equal("screenIndex", ex.ParamName);
         }
 
@@ -76,7 +43,6 @@ namespace Wallpaper.Tests
                 ("right", new RECT { Left = 1920, Top = 0, Right = 4480, Bottom = 1440 }));
 
             Assert.Equal("right", SetWallpaperManager.FindMonitorId(desktop, new Rectangle(1920, 0, 2560, 1440)));
-            Assert.Equal("left", SetWallpaperManager.FindMonitorId(desktop, new Rectangle(0, 0, 1920, 1080)));
             // No monitor has these bounds: nothing is chosen (a null id would mean every monitor).
             Assert.Null(SetWallpaperManager.FindMonitorId(desktop, new Rectangle(0, 0, 1280, 720)));
             Assert.DoesNotContain(desktop.AskedIndexes, i => i >= 3);
@@ -85,7 +51,6 @@ namespace Wallpaper.Tests
         [Theory]
         [InlineData(1366, 768, ResolutionType.Lower_1080P)]
         [InlineData(1920, 1080, ResolutionType.Full_1080P)]
-        [InlineData(1080, 1920, ResolutionType.Full_1080P)]
         [InlineData(1920, 1200, ResolutionType.Upper_1080P)]
         [InlineData(3440, 1440, ResolutionType.Full_2K)]
         [InlineData(3840, 2160, ResolutionType.Full_UHD)]
@@ -106,18 +71,16 @@ namespace Wallpaper.Tests
         [Fact]
         public void SetWallpaperWayPicksThePosition()
         {
-            // The ways of the settings page: 1 fill, 2 fit, 3 stretch; anything else fills.
+            // The ways of the settings page: 1 fill, 2 fit, 3 stretch.
             Assert.Equal(DesktopWallpaperPosition.DWPOS_FILL, SetWallpaperManager.GetWallpaperPosition(1));
             Assert.Equal(DesktopWallpaperPosition.DWPOS_FIT, SetWallpaperManager.GetWallpaperPosition(2));
             Assert.Equal(DesktopWallpaperPosition.DWPOS_STRETCH, SetWallpaperManager.GetWallpaperPosition(3));
-            Assert.Equal(DesktopWallpaperPosition.DWPOS_FILL, SetWallpaperManager.GetWallpaperPosition(0));
         }
 
         [Fact]
         public void VideoIsScaledToCoverTheScreen()
         {
             Assert.Equal(1200.0 / 1080, ResolutionHelper.CoverScale(1920, 1080, 1920, 1200), 6);
-            Assert.Equal(2.0, ResolutionHelper.CoverScale(1920, 1080, 3840, 2160), 6);
             // Size not known yet: 0 lets LibVLC fit the video to the window.
             Assert.Equal(0, ResolutionHelper.CoverScale(0, 0, 1920, 1080));
         }

@@ -19,11 +19,7 @@ namespace Wallpaper.Tests
         /// DesktopArrangeStartupConfigHelper keeps its file under LocalApplicationData, which is
         /// XDG_DATA_HOME here; it must point at the test folder before the helper is first used.
         /// </summary>
-        static Issue8CarouselClockTests()
-        {
-            TempAppData.Use();
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", TempAppData.Root);
-        }
+        static Issue8CarouselClockTests() => TempAppData.Use();
 
         private static string ConfigFile => Path.Combine(TempAppData.Root, "TorlaVex Wallpaper", "DesktopArrangeStartupConfig.json");
 

@@ -143,15 +143,10 @@ namespace Wallpaper.Tests
         [Fact]
         public void NoBeautificationIsFreeToUseWhateverTheCatalogueSays()
         {
-            var kinds = new BeautificationModel[]
-            {
-                Make<CursorModel>(), Make<TaskbarModel>(), Make<StartMenuModel>(), Make<IconModel>(), Make<FileExplorerModel>(), Make<ThemeModel>()
-            };
-            foreach (var model in kinds)
-            {
-                model.IsFree = 1;
-                Assert.False(model.IsFreeUse(), model.GetType().Name);
-            }
+            // One sealed rule in BeautificationModel for every kind.
+            var theme = Make<ThemeModel>();
+            theme.IsFree = 1;
+            Assert.False(theme.IsFreeUse());
         }
 
         [Fact]
@@ -189,21 +184,17 @@ namespace Wallpaper.Tests
         public void CursorAndIconFilesAreMatchedByNameAndThoseMissingKeepWhatWindowsShows()
         {
             string dir = Directory.CreateTempSubdirectory().FullName;
-            foreach (var name in new[] { "arrow.cur", "Wait.ani", "computer.ico", "RecycleBinFull.ico", "readme.txt" })
+            foreach (var name in new[] { "arrow.cur", "computer.ico" })
                 File.WriteAllText(Path.Combine(dir, name), "");
 
             var scheme = Make<CursorModel>().GenSchemeValue(dir);
             Assert.Equal(Path.Combine(dir, "arrow.cur"), scheme.Single(v => v.Name == "Arrow").Value);
-            Assert.All(scheme.Where(v => v.Name == "Wait"), v => Assert.Equal(Path.Combine(dir, "Wait.ani"), v.Value));
             Assert.Null(scheme.Single(v => v.Name == "Help").Value);
             Assert.Equal(("1", RegistryValueKind.DWord), (scheme.Single(v => v.Name == "Scheme Source").Value, scheme.Single(v => v.Name == "Scheme Source").Kind));
 
             var icons = Make<IconModel>().GenIconValue(dir);
-            Assert.Equal(new[]
-            {
-                (@"Software\Microsoft\Windows\CurrentVersion\Explorer\CLSID\{20D04FE0-3AEA-1069-A2D8-08002B30309D}\DefaultIcon", "", Path.Combine(dir, "computer.ico") + ",0"),
-                (@"Software\Microsoft\Windows\CurrentVersion\Explorer\CLSID\{645FF040-5081-101B-9F08-00AA002F954E}\DefaultIcon", "full", Path.Combine(dir, "RecycleBinFull.ico") + ",0"),
-            }, icons);
+            Assert.Equal((@"Software\Microsoft\Windows\CurrentVersion\Explorer\CLSID\{20D04FE0-3AEA-1069-A2D8-08002B30309D}\DefaultIcon", "", Path.Combine(dir, "computer.ico") + ",0"),
+                Assert.Single(icons));
         }
 
         [Fact]

@@ -1,20 +1,15 @@
 namespace Wallpaper.AdvertServices
 {
     /// <summary>
-    /// The two-way recommendation (advert) service switch of the settings page.
+    /// The two-way recommendation (advert) service switch of the settings page. No recommendation
+    /// service runs in this program, so the switch is kept only in ConfigHelper.IsAdsRecommendOn.
     /// </summary>
     public class AdvertServiceManager
     {
         public static AdvertServiceManager Instance { get; } = new AdvertServiceManager();
 
-        /// <summary>
-        /// Whether recommendations may be shown.
-        /// </summary>
-        public bool IsServiceOn { get; private set; }
-
         public void SetServiceState(bool isOn)
         {
-            IsServiceOn = isOn;
         }
     }
 }

@@ -5,6 +5,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
+using Torlavex.Common.Utils;
 using Wallpaper.Models;
 using Wallpaper.Models.Constant;
 
@@ -16,8 +17,6 @@ namespace Wallpaper.Helpers
     /// </summary>
     public static class ComplaintHelper
     {
-        private static readonly HttpClient httpClient = new HttpClient();
-
         /// <summary>
         /// Language keys of the rules the complaint breaks: the details must not be blank and the
         /// phone number must be 11 digits. Empty when it may be sent.
@@ -53,7 +52,7 @@ namespace Wallpaper.Helpers
             try
             {
                 var content = new StringContent(JsonConvert.SerializeObject(complaint), Encoding.UTF8, "application/json");
-                using (HttpResponseMessage response = await httpClient.PostAsync(url, content))
+                using (HttpResponseMessage response = await HttpClientFactory.Instance.Get().PostAsync(url, content))
                 {
                     return response.IsSuccessStatusCode ? new string[0] : new[] { "L_ComplaintFailTip" };
                 }

@@ -5,12 +5,10 @@ using Wallpaper.LibVlcRelated.WinAPIEnum;
 namespace Wallpaper.LibVlcRelated
 {
     /// <summary>
-    /// 显示器信息：设备名与当前模式下的物理分辨率
+    /// 显示器信息：当前模式下的物理分辨率
     /// </summary>
     public class DisplayInfo
     {
-        public string DeviceName { get; set; }
-
         public int PhysicalWidth { get; set; }
 
         public int PhysicalHeight { get; set; }
@@ -97,7 +95,6 @@ namespace Wallpaper.LibVlcRelated
                             return null;
                         return new DisplayInfo
                         {
-                            DeviceName = device.DeviceName,
                             PhysicalWidth = mode.dmPelsWidth,
                             PhysicalHeight = mode.dmPelsHeight
                         };

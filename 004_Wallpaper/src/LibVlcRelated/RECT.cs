@@ -3,8 +3,8 @@ using System.Runtime.InteropServices;
 namespace Wallpaper.LibVlcRelated
 {
     /// <summary>
-    /// Win32 RECT as IDesktopWallpaper.GetMonitorRECT returns it: edges in pixels, Right and Bottom
-    /// exclusive.
+    /// Win32 RECT, as IDesktopWallpaper.GetMonitorRECT and GetWindowRect return it: edges in
+    /// pixels, Right and Bottom exclusive.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
     public struct RECT

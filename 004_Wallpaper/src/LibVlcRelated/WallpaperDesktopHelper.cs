@@ -47,13 +47,6 @@ namespace Wallpaper.LibVlcRelated
         [DllImport("user32.dll")]
         private static extern bool SetWindowPos(IntPtr hWnd, IntPtr hWndInsertAfter, int x, int y, int cx, int cy, SetWindowPosFlags uFlags);
 
-        public WallpaperDesktopHelper(string screenName)
-        {
-            ScreenName = screenName;
-        }
-
-        public string ScreenName { get; }
-
         /// <summary>
         /// The window sent to the background and its new parent; zero until SendToBackground ran.
         /// </summary>
@@ -64,7 +57,7 @@ namespace Wallpaper.LibVlcRelated
         {
             if (!_cacheInstances.TryGetValue(screenName, out var helper))
             {
-                helper = new WallpaperDesktopHelper(screenName);
+                helper = new WallpaperDesktopHelper();
                 _cacheInstances[screenName] = helper;
             }
             return helper;

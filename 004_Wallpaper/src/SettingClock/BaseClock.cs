@@ -12,9 +12,6 @@ namespace SettingClock
     /// </summary>
     public class BaseClock
     {
-        public const double DefaultOpacity = 0.5;
-        public const string DefaultClockStyle = "Medium";
-
         private ContentControl control;
         private Border face;
         private TextBlock timeText;

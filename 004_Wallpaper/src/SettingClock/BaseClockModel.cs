@@ -10,7 +10,7 @@ namespace SettingClock
         /// <summary>
         /// Opacity of the clock's background, a fraction from 0 to 1.
         /// </summary>
-        public double Opacity { get; set; } = BaseClock.DefaultOpacity;
+        public double Opacity { get; set; } = 0.5;
 
         public SolidColorBrush Foreground { get; set; } = new SolidColorBrush(Colors.White);
 
@@ -19,6 +19,6 @@ namespace SettingClock
         /// <summary>
         /// Name of a Wallpaper.Enums.ClockSizeType member: Medium, Big or Small.
         /// </summary>
-        public string UseClockStyle { get; set; } = BaseClock.DefaultClockStyle;
+        public string UseClockStyle { get; set; } = "Medium";
     }
 }

@@ -94,7 +94,7 @@ namespace Wallpaper.WebWallpaper
             };
             window.Show();
             // Its own helper rather than the cached one: the cache belongs to the video windows.
-            var desktop = new WallpaperDesktopHelper(screenName);
+            var desktop = new WallpaperDesktopHelper();
             desktop.SendToBackground(new WindowInteropHelper(window).Handle);
             desktop.UpdatePosition(screen.Bounds, 1);
             _windows[screenName] = window;

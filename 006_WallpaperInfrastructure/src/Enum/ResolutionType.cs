@@ -10,8 +10,8 @@ namespace Wallpaper.Infrastructure.Enum
         _360P=0,
         _720P=1,
         _1080P=2,
-        _2K=4,
-        _4K=5,
+        _2K=3,
+        _4K=4,
         /// <summary>
         /// Below 1080P. A wallpaper's preview image is such an image and is kept in this slot, so
         /// Unknown_pre (the preview) and Wallpaper4k (the list image of an imported wallpaper)
@@ -21,7 +21,7 @@ namespace Wallpaper.Infrastructure.Enum
         Unknown_pre=Lower_1080P,
         Wallpaper4k=Lower_1080P,
         Full_1080P=_1080P,
-        Upper_1080P=3,
+        Upper_1080P=5,
         Full_2K=_2K,
         Full_UHD=_4K,
         /// <summary>

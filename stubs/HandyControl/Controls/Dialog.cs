@@ -48,7 +48,7 @@ namespace HandyControl.Controls
 
         public bool IsClosed { get; private set; }
 
-        public event EventHandler Closed;
+        internal event EventHandler Closed;
 
         public static Dialog Show<T>(string token = "") where T : new() => Show(new T(), token);
 
@@ -88,7 +88,7 @@ namespace HandyControl.Controls
             return dialog;
         }
 
-        public void Close()
+        internal void Close()
         {
             if (IsClosed)
                 return;

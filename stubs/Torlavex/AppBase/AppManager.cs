@@ -25,7 +25,7 @@ namespace Torlavex.AppBase
         public DataManager DataManager => Ioc.Data ??= new DataManager();
         public AnalysisManager Analysis { get; } = new AnalysisManager();
         public AppABTest ABTest { get; } = new AppABTest();
-        public ServerAppConfig ServerAppConfig => new ServerAppConfig { ApiKey = AppInfo.TorlavexApiKey };
+        public ServerAppConfig ServerAppConfig => new ServerAppConfig();
         public ServiceQrcodeType ServiceQrcodeType { get; set; }
 
         /// <summary>True when SetAppConfig found no mark of an earlier run in the local store.</summary>
@@ -38,11 +38,8 @@ namespace Torlavex.AppBase
             DataManager.LocalStore.Set("Torlavex.HasRun", true);
         }
 
-        public Task InitAnalysisAsync(AnalysisInitConfig config)
-        {
-            Analysis.InitConfig = config;
-            return Task.CompletedTask;
-        }
+        /// <summary>Analytics is a service that is not here: there is nothing to set up.</summary>
+        public Task InitAnalysisAsync(AnalysisInitConfig config) => Task.CompletedTask;
 
         // The maker's feedback, complaint and developer windows are services that are not rebuilt.
         public void OpenFeedbackWindow(Window owner) => Logger.Info("feedback window is not available", nameof(OpenFeedbackWindow));
@@ -87,9 +84,7 @@ namespace Torlavex.AppBase
     /// <summary>The maker's A/B roles. No role is assigned here, so every IsRole check is false.</summary>
     public class AppABTest
     {
-        public Dictionary<string, string> Roles { get; } = new Dictionary<string, string>();
-
-        public bool IsRole(string experiment, string role) => Roles.TryGetValue(experiment, out var r) && r == role;
+        public bool IsRole(string experiment, string role) => false;
     }
 
     /// <summary>The managers the app registered; AppManager makes plain ones when none is registered.</summary>

@@ -9,7 +9,7 @@ namespace Torlavex.Server
     public static class ServerApiHelper
     {
         public static Task<ApiResult> QueryOrderStateAsync(QueryOrderStateParams query, ServerAppConfig config)
-            => Task.FromResult(new ApiResult { Success = false, Message = "order not found" });
+            => Task.FromResult(new ApiResult { Success = false });
     }
 }
 
@@ -17,13 +17,11 @@ namespace Torlavex.Server.Models
 {
     public class ServerAppConfig
     {
-        public string ApiKey { get; set; }
     }
 
     public class ApiResult
     {
         public bool Success { get; set; }
-        public string Message { get; set; }
         public object Data { get; set; }
     }
 

@@ -26,7 +26,7 @@ namespace Vlc.DotNet.Core
         }
 
         /// <summary>The LibVLCSharp player that does the work.</summary>
-        public MediaPlayer Player { get; }
+        internal MediaPlayer Player { get; }
 
         public AudioManagement Audio { get; }
 

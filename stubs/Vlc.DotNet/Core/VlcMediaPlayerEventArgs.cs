@@ -34,13 +34,9 @@ namespace Vlc.DotNet.Core
         public long NewTime { get; }
     }
 
+    /// <summary>The stand-in player raises no position event; the type is named by 004's handler.</summary>
     public sealed class VlcMediaPlayerPositionChangedEventArgs : EventArgs
     {
-        public VlcMediaPlayerPositionChangedEventArgs(float newPosition)
-        {
-            NewPosition = newPosition;
-        }
-
         /// <summary>Playback position from 0 to 1.</summary>
         public float NewPosition { get; }
     }

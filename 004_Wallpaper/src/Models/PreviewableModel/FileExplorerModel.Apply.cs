@@ -3,7 +3,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
-using System.Runtime.InteropServices;
 
 namespace Wallpaper.Models.PreviewableModel;
 
@@ -16,9 +15,6 @@ public partial class FileExplorerModel
 {
     public static readonly string PluginPath =
         Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FileExplorer", "FileExplorerPlugin.dll");
-
-    [DllImport("shell32.dll")]
-    private static extern void SHChangeNotify(int wEventId, uint uFlags, IntPtr dwItem1, IntPtr dwItem2);
 
     /// <summary>
     /// Registers the shell plugin (regsvr32, which calls its DllRegisterServer). False when the
@@ -54,8 +50,8 @@ public partial class FileExplorerModel
             key.SetValue("FileExplorerSkin", unCompressDirectionPath, RegistryValueKind.String);
             key.SetValue("FileExplorer", GUID, RegistryValueKind.String);
         }
-        // SHCNE_ASSOCCHANGED: explorer redraws its windows and icons.
-        SHChangeNotify(0x08000000, 0, IntPtr.Zero, IntPtr.Zero);
+        // Explorer redraws its windows and icons.
+        IconModel.NotifyWindowsIconChanged();
     }
 
     public override void StopUse()
@@ -65,6 +61,6 @@ public partial class FileExplorerModel
             key.SetValue("FileExplorerSkin", "", RegistryValueKind.String);
             key.SetValue("FileExplorer", "", RegistryValueKind.String);
         }
-        SHChangeNotify(0x08000000, 0, IntPtr.Zero, IntPtr.Zero);
+        IconModel.NotifyWindowsIconChanged();
     }
 }

@@ -16,8 +16,6 @@ namespace NewWallpaperCore.Model
             this.factory = factory;
         }
 
-        public bool IsValueCreated => value != null;
-
         public T Value => value ??= factory();
 
         /// <summary>

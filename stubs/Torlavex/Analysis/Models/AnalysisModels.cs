@@ -18,9 +18,6 @@ namespace Torlavex.Analysis.Models
     {
         public SendRalvovanAnalysisManager(string name)
         {
-            Name = name;
         }
-
-        public string Name { get; }
     }
 }

@@ -19,7 +19,6 @@ namespace Torlavex.AppBase.Account
         public string CurrentLoginProvider { get; private set; }
 
         public bool IsVipTrialEnabled { get; internal set; }
-        public bool IsUsingTorlavexDeviceVipInfo { get; internal set; }
 
         /// <summary>The signed-in user; here always the signed-out user, who is not VIP.</summary>
         public UserInfo User { get; } = new UserInfo();
@@ -122,8 +121,10 @@ namespace Torlavex.AppBase.Account
     {
         public static void RegisterTorlavexDeviceAccount(this AccountManager account) => account.Register("TorlavexDevice", null);
 
+        /// <summary>There is no device account service here, so no device VIP info to use.</summary>
         public static void EnableUsingTorlavexDeviceVipInfo(this AccountManager account, bool enabled)
-            => account.IsUsingTorlavexDeviceVipInfo = enabled;
+        {
+        }
 
         /// <summary>There is no sign-in cache or device account service here: nobody is signed in.</summary>
         public static Task<bool> TryAutoLoginWithCacheOrTorlavexDeviceAsync(this AccountManager account) => Task.FromResult(false);

@@ -25,7 +25,7 @@ namespace Torlavex.AppBase.Data
             FilePath = filePath;
         }
 
-        public string FilePath { get; }
+        private string FilePath { get; }
 
         public void Set<T>(string key, T value)
         {

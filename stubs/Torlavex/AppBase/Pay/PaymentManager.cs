@@ -1,5 +1,5 @@
 // Stand-in for the maker's library (Torlavex.AppBase.Pay): the payment service. It keeps the pay
-// providers, goods windows and orders the app hands it; no order is ever paid here.
+// providers and goods windows the app hands it; it offers no goods and no order is ever paid here.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -33,12 +33,6 @@ namespace Torlavex.AppBase.Pay
         /// <summary>Registered pay providers with the config each was given.</summary>
         public Dictionary<PayType, object> PayProviders { get; } = new Dictionary<PayType, object>();
 
-        /// <summary>Goods the service offers, by id; empty here, so goods windows show their demo goods.</summary>
-        public List<GoodsInfo> Goods { get; } = new List<GoodsInfo>();
-
-        /// <summary>Orders the code created; none of them is ever paid.</summary>
-        public List<OrderInfo> Orders { get; } = new List<OrderInfo>();
-
         public event EventHandler<PayArgs> PayEvent;
         public event EventHandler<GoodsWindowLoadEventArgs> GoodsWindowLoading;
         public event EventHandler<GoodsWindowLoadEventArgs> GoodsWindowLoaded;
@@ -46,20 +40,12 @@ namespace Torlavex.AppBase.Pay
 
         public PayType[] GetAllPayTypes() => PayProviders.Keys.ToArray();
 
-        public Task<GoodsInfo[]> GetGoodsByIdsAsync(string[] ids)
-            => Task.FromResult(Goods.Where(g => ids.Contains(g.Id)).ToArray());
+        /// <summary>The goods service is not here: no goods are offered.</summary>
+        public Task<GoodsInfo[]> GetGoodsByIdsAsync(string[] ids) => Task.FromResult(new GoodsInfo[0]);
 
-        public Task<QrcodeOrder> CreateQrcodeOrderAsync(OrderInfo order, Window owner)
-        {
-            lock (Orders) Orders.Add(order);
-            return Task.FromResult(new QrcodeOrder { Order = order });
-        }
+        public Task<QrcodeOrder> CreateQrcodeOrderAsync(OrderInfo order, Window owner) => Task.FromResult(new QrcodeOrder());
 
-        public Task OpenPayWindowAsync(OrderInfo order)
-        {
-            lock (Orders) Orders.Add(order);
-            return Task.CompletedTask;
-        }
+        public Task OpenPayWindowAsync(OrderInfo order) => Task.CompletedTask;
 
         /// <summary>Nothing to query: no order is ever paid, so PayEvent never reports a payment.</summary>
         public void AutoQueryQrcodePayState()
@@ -113,7 +99,6 @@ namespace Torlavex.AppBase.Pay
     /// <summary>An order waiting for a payment that never comes; there is no payment QR code to show.</summary>
     public class QrcodeOrder
     {
-        public OrderInfo Order { get; set; }
         public ImageSource QrcodeImage { get; set; }
     }
 

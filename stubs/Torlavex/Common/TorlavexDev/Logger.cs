@@ -9,10 +9,10 @@ namespace Torlavex.Common.TorlavexDev
     {
         private static readonly object Lock = new object();
 
-        public static string LogDirectory { get; set; } = Path.Combine(
+        private static readonly string LogDirectory = Path.Combine(
             Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Torlavex", "Logs");
 
-        public static string LogFile => Path.Combine(LogDirectory, DateTime.Now.ToString("yyyy-MM-dd") + ".log");
+        private static string LogFile => Path.Combine(LogDirectory, DateTime.Now.ToString("yyyy-MM-dd") + ".log");
 
         public static void Info(string message, string source) => Write("INFO", message, source);
 
@@ -43,8 +43,6 @@ namespace TorlavexDev
     /// <summary>The same logger under the short name the program's files also use.</summary>
     public static class Logger
     {
-        public static void Info(string message, string source) => Torlavex.Common.TorlavexDev.Logger.Info(message, source);
-
         public static void Error(string message, string source) => Torlavex.Common.TorlavexDev.Logger.Error(message, source);
 
         public static void Error(Exception ex, string source) => Torlavex.Common.TorlavexDev.Logger.Error(ex, source);
