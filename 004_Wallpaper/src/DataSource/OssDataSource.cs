@@ -201,8 +201,8 @@ namespace Wallpaper.DataSource
         public Task DownloadClockPreviewdetail(BeautificationFileType fileType, string guid)
         {
             string fileName = WallpaperCacheHelper.GetBeautificationFileName(BeautificationType.Clock, fileType, guid);
-            return DownloadFileAsync("Beautification/" + BeautificationType.Clock + "/" + fileName,
-                Path.Combine(WallpaperCacheHelper.ClockResourceImgFolderPath, fileName), null);
+            return DownloadBeautificationFile(BeautificationType.Clock, fileType, guid,
+                Path.Combine(WallpaperCacheHelper.ClockResourceImgFolderPath, fileName));
         }
 
         /// <summary>

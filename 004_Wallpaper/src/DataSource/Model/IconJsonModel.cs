@@ -1,24 +1,9 @@
-using System;
-
 namespace Wallpaper.DataSource.Model
 {
     /// <summary>
     /// One desktop icon theme of the catalogue (Icon.json).
     /// </summary>
-    public class IconJsonModel
+    public class IconJsonModel : BeautificationJsonModel
     {
-        public string Guid { get; set; }
-
-        public string Name { get; set; }
-
-        public string Md5 { get; set; }
-
-        public int? AuthorId { get; set; }
-
-        public DateTime CreateTime { get; set; }
-
-        public int IsFree { get; set; }
-
-        public int Price { get; set; }
     }
 }
