@@ -8,9 +8,11 @@ namespace Wallpaper.Helpers
 {
     /// <summary>
     /// Taskbar and start-menu beautification settings. The Set* and Restore* calls only record
-    /// values; ApplySetting carries them out: the taskbar colour through TaskbarManager, the start
-    /// button image and the start-menu style written under HKCU\Software\TorlaVex\DynamicWallpaper
-    /// and announced to the shell with WM_SETTINGCHANGE "TraySettings".
+    /// values; ApplySetting carries them out: the taskbar colour through TaskbarManager, only when a
+    /// taskbar value was set or restored since the last apply (so a start-menu apply leaves a tint
+    /// from the taskbar settings panel in place); the start button image and the start-menu style
+    /// written under HKCU\Software\TorlaVex\DynamicWallpaper and announced to the shell with
+    /// WM_SETTINGCHANGE "TraySettings".
     /// </summary>
     public static class StartMenuHelper
     {
@@ -27,21 +29,22 @@ namespace Wallpaper.Helpers
         private static int material;
         private static string startButton;
         private static string startMenuStyle;
+        private static bool taskbarChanged;
 
         /// <summary>
         /// 任务栏颜色，null 为系统默认
         /// </summary>
-        public static void SetColor(string value) => color = value;
+        public static void SetColor(string value) { color = value; taskbarChanged = true; }
 
         /// <summary>
         /// 任务栏透明度 0-100
         /// </summary>
-        public static void SetTransparent(int value) => transparent = value;
+        public static void SetTransparent(int value) { transparent = value; taskbarChanged = true; }
 
         /// <summary>
         /// 任务栏材质，取 CheckTaskBarStyle 的值
         /// </summary>
-        public static void SetMaterial(int value) => material = value;
+        public static void SetMaterial(int value) { material = value; taskbarChanged = true; }
 
         /// <summary>
         /// 开始按钮图片
@@ -59,16 +62,21 @@ namespace Wallpaper.Helpers
             transparent = 0;
             material = 0;
             startButton = null;
+            taskbarChanged = true;
         }
 
         public static void RestoreStartMenuStyle() => startMenuStyle = null;
 
         public static void ApplySetting()
         {
-            if (string.IsNullOrEmpty(color))
-                TaskbarManager.Instance.Reset();
-            else
-                TaskbarManager.Instance.SetLucency(color, transparent, (CheckTaskBarStyle)material);
+            if (taskbarChanged)
+            {
+                if (string.IsNullOrEmpty(color))
+                    TaskbarManager.Instance.Reset();
+                else
+                    TaskbarManager.Instance.SetLucency(color, transparent, (CheckTaskBarStyle)material);
+                taskbarChanged = false;
+            }
 
             using (var key = Registry.CurrentUser.CreateSubKey(RegistryPath))
             {
