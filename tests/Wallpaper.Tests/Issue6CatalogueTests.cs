@@ -87,6 +87,8 @@ namespace Wallpaper.Tests
             Assert.Equal("Grey sky", restarted.LocalDS.WallpaperModels.Single(v => v.GUID == Sky).Name);
             Assert.Equal(Served(Sky + "_preview.jpg"), File.ReadAllBytes(await restarted.GetLocalWallpaperAsync(Sky, ResolutionType.Unknown_pre, null)));
             Assert.Equal(Served(Sky + "_1080P.jpg"), File.ReadAllBytes(await restarted.GetLocalWallpaperAsync(Sky, ResolutionType.Full_1080P, null)));
+            // Its Detail (own file, not saved) as History opens it: the full size that was saved.
+            Assert.Equal(Served(Sky + "_1080P.jpg"), File.ReadAllBytes(await restarted.GetLocalWallpaperAsync(Sky, ResolutionType.Unknown, null)));
             Assert.Equal((64, 36, Served(Sky + "_1080P.jpg").LongLength), await restarted.GetWallpaperSize(false, Sky, ResolutionType.Full_1080P));
 
             // As the Mine page deletes it.

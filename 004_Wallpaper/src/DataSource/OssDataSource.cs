@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
+using MediaInfo;
 using Newtonsoft.Json;
 using Torlavex.Common.Utils;
 using Wallpaper.Config;
@@ -123,16 +124,18 @@ namespace Wallpaper.DataSource
         }
 
         /// <summary>
-        /// The saved file of that resolution, or null. A full size the wallpaper was not saved in is
-        /// read from its own file: an imported wallpaper has only that one.
+        /// The saved file of that resolution, or null. A full size the wallpaper was not saved in,
+        /// or its own file, is read from its own file (an imported wallpaper has only that one),
+        /// else from the largest full size saved (a wallpaper saved when it was set).
         /// </summary>
         public Task<string> GetLocalWallpaperAsync(string guid, ResolutionType resolution, Action<double> progress)
         {
             return Task.Run(() =>
             {
                 string file = FindLocalFile(guid, resolution);
-                if (file == null && resolution != ResolutionType.Unknown && resolution != ResolutionType.Unknown_pre)
-                    file = FindLocalFile(guid, ResolutionType.Unknown);
+                if (resolution != ResolutionType.Unknown_pre)
+                    foreach (var saved in new[] { ResolutionType.Unknown, ResolutionType.Full_UHD, ResolutionType.Full_2K, ResolutionType.Full_1080P })
+                        file ??= FindLocalFile(guid, saved);
                 return file;
             });
         }
@@ -163,29 +166,41 @@ namespace Wallpaper.DataSource
 
         /// <summary>
         /// Width, height and byte count of a wallpaper's file, from the server (online) or from the
-        /// saved file; width and height stay 0 for a file that is not an image. Only the image
-        /// header is decoded.
+        /// saved file. Of an image only the header is decoded. A video's width and height are
+        /// probed in its file (online, its own file, which Detail has downloaded into the cache),
+        /// its byte count online is the one the server gives; width and height stay 0 for a file
+        /// that can be read neither way.
         /// </summary>
         public async Task<(int Width, int Height, long Bytes)> GetWallpaperSize(bool online, string guid, ResolutionType resolution)
         {
+            bool video = (online ? OssDS : LocalDS).WallpaperModels.FirstOrDefault(v => v.GUID == guid)?.Type == (int)WallpaperType.Video;
             if (online)
             {
                 string url = "Wallpaper/" + WallpaperFileName(guid, resolution, CatalogueExtension(guid, resolution));
+                long bytes;
                 using (var response = await Client.GetAsync(CatalogueUrl(url), HttpCompletionOption.ResponseHeadersRead))
                 {
                     response.EnsureSuccessStatusCode();
-                    long bytes = response.Content.Headers.ContentLength ?? 0;
-                    using (var stream = await response.Content.ReadAsStreamAsync())
-                    {
-                        var info = SixLabors.ImageSharp.Image.Identify(stream);
-                        return (info?.Width ?? 0, info?.Height ?? 0, bytes);
-                    }
+                    bytes = response.Content.Headers.ContentLength ?? 0;
+                    if (!video)
+                        using (var stream = await response.Content.ReadAsStreamAsync())
+                        {
+                            var info = SixLabors.ImageSharp.Image.Identify(stream);
+                            return (info?.Width ?? 0, info?.Height ?? 0, bytes);
+                        }
                 }
+                var probed = new MediaInfoWrapper(await DownloadWallpaperAsync(guid, ResolutionType.Unknown, null));
+                return (probed.Width, probed.Height, bytes);
             }
 
             string file = await GetLocalWallpaperAsync(guid, resolution, null);
             if (file == null)
                 return (0, 0, 0);
+            if (video)
+            {
+                var probedFile = new MediaInfoWrapper(file);
+                return (probedFile.Width, probedFile.Height, new FileInfo(file).Length);
+            }
             var localInfo = SixLabors.ImageSharp.Image.Identify(file);
             return (localInfo?.Width ?? 0, localInfo?.Height ?? 0, new FileInfo(file).Length);
         }
