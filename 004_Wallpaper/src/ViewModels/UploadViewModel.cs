@@ -597,7 +597,7 @@ namespace Wallpaper.ViewModels
                     if (new FileInfo(WallpaperFilePath).Length > 100 * 1024 * 1024) { 
                         errors.Add(LanguageHelper.GetValue("L_WallpaperTooBigTip"));
                     };
-                    if (Is1080P(WallpaperFilePath))
+                    if (!Is1080P(WallpaperFilePath))
                     {
                         errors.Add(LanguageHelper.GetValue("L_WallpaperLowPixelsTip"));
                     }
