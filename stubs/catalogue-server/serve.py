@@ -12,11 +12,13 @@ WALLPAPER_SERVER_CATALOGUE environment variable. With --until-stdin-closes the s
 standard input closes (when the test that started it ends).
 
 It also stands in for the feedback server ("Feedback" in servers.json): a POST or PUT (a complaint, an
-uploaded wallpaper) is answered 200 and its body kept in the --received folder, one file per path.
+uploaded wallpaper) is answered 200 and its body kept in the --received folder, one file per body,
+numbered per path: 1_complaint, 2_complaint, 1_wallpaper_upload_<name>...
 """
 import argparse
 import functools
 import http.server
+import itertools
 import os
 import sys
 import tempfile
@@ -40,8 +42,13 @@ class QuietHandler(http.server.SimpleHTTPRequestHandler):
         body = self.rfile.read(int(self.headers.get("Content-Length", 0)))
         name = urllib.parse.unquote(urllib.parse.urlsplit(self.path).path).strip("/").replace("/", "_")
         os.makedirs(self.received, exist_ok=True)
-        with open(os.path.join(self.received, name), "wb") as f:
-            f.write(body)
+        for number in itertools.count(1):
+            try:
+                with open(os.path.join(self.received, "%d_%s" % (number, name)), "xb") as f:
+                    f.write(body)
+                break
+            except FileExistsError:
+                pass
         self.send_response(200)
         self.send_header("Content-Length", "0")
         self.end_headers()
