@@ -5,7 +5,6 @@ using SettingClock;
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Runtime.InteropServices;
 using Wallpaper.Config;
 using Wallpaper.LibVlcRelated.WinAPIEnum;
@@ -58,7 +57,7 @@ namespace Wallpaper.Helpers
         /// <summary>
         /// 开机自启Wallpaper.exe的value
         /// </summary>
-        public static readonly string WallpaperSelfStartPath = "\"" + Assembly.GetExecutingAssembly().Location + "\"";
+        public static readonly string WallpaperSelfStartPath = "\"" + System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName + "\"";
 
         /// <summary>
         /// 开机自启  
@@ -70,7 +69,7 @@ namespace Wallpaper.Helpers
         /// Cmd开机自启的win11兼容路径
         /// </summary>
         public static readonly string WallpaperCmdSelfStartPath
-            = $@"C:\Windows\System32\cmd.exe /C start """" ""{Assembly.GetExecutingAssembly().Location}""";
+            = $@"C:\Windows\System32\cmd.exe /C start """" ""{System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName}""";
 
         /// <summary>
         /// 开机自启软件的快捷方式路径
@@ -80,7 +79,7 @@ namespace Wallpaper.Helpers
         /// <summary>
         /// exe所在路径
         /// </summary>
-        public static readonly string ShortcutExePath = Assembly.GetExecutingAssembly().Location;
+        public static readonly string ShortcutExePath = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName;
 
         /// <summary>
         /// 政企版启动代码
