@@ -45,7 +45,7 @@ namespace Wallpaper.Views
         }
         private void Hyperlink_RequestNavigate(object sender, RequestNavigateEventArgs e)
         {
-            System.Diagnostics.Process.Start(e.Uri.ToString());
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(e.Uri.ToString()) { UseShellExecute = true });
         }
 
         private void Button_Click_1(object sender, RoutedEventArgs e)

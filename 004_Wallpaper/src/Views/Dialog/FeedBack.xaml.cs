@@ -41,7 +41,7 @@ namespace Wallpaper.Views.Dialog
 
 			// The survey opens and the click is reported before the version is muted, so a throw
 			// here skips the mute.
-			System.Diagnostics.Process.Start("https://feedback.example/survey");
+			System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("https://feedback.example/survey") { UseShellExecute = true });
             AnalysisReportHelper.Report_FunctionUse("反馈弹窗点击");
             if (rbNoMoreTip.IsChecked.Value)
             {

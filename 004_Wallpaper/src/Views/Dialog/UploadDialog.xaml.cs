@@ -84,7 +84,7 @@ namespace Wallpaper.Views.Dialog
 		private void Hyperlink_RequestNavigate(object sender, RequestNavigateEventArgs e)
 		{
 			// Hands the link to the shell, which opens it with the default handler.
-			Process.Start(e.Uri.ToString());
+			Process.Start(new ProcessStartInfo(e.Uri.ToString()) { UseShellExecute = true });
 		}
 	}
 }

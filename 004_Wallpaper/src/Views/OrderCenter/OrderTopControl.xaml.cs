@@ -16,7 +16,7 @@ namespace Wallpaper.Views.OrderCenter
         {
             // Hands the URI to the shell, so it opens in the default browser rather than inside
             // the control.
-            Process.Start(e.Uri.ToString());
+            Process.Start(new ProcessStartInfo(e.Uri.ToString()) { UseShellExecute = true });
         }
     }
 }
