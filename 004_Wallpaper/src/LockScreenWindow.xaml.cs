@@ -36,10 +36,11 @@ namespace Wallpaper
             this.Closed += Window_Closed;
 
             var app = Assembly.GetEntryAssembly();
-            // libvlc is looked up next to the entry assembly, under libvlc\win-x86.
+            // libvlc is looked up next to the entry assembly, under libvlc\win-x64 (win-x86 in a
+            // 32-bit process).
             string applicationPath = new FileInfo(app.Location).DirectoryName;
             // Default installation path of VideoLAN.LibVLC.Windows
-            var libDirectory = new DirectoryInfo(System.IO.Path.Combine(applicationPath , "libvlc" ,"win-x86"));
+            var libDirectory = new DirectoryInfo(System.IO.Path.Combine(applicationPath , "libvlc" ,Environment.Is64BitProcess ? "win-x64" : "win-x86"));
 
             sourceProvider = new VlcVideoSourceProvider(this.Dispatcher);
             sourceProvider.CreatePlayer(libDirectory,"--no-audio", "--input-repeat=10"); //循环播放10次视频

@@ -69,10 +69,10 @@ namespace Wallpaper.Helper
         /// <param name="timestamp">截图时间</param>
         public static void ExtractFrame(string videoPath, string outputPath, TimeSpan timestamp)
         {
-            // Native libvlc is loaded from libvlc/win-x86 next to the entry assembly, so this path
-            // does not depend on the working directory.
+            // Native libvlc is loaded from libvlc/win-x64 (win-x86 in a 32-bit process) next to the
+            // entry assembly, so this path does not depend on the working directory.
             string currentDir = Path.GetDirectoryName(Assembly.GetEntryAssembly()?.Location);
-            DirectoryInfo vlcDir = new DirectoryInfo(Path.Combine(currentDir, "libvlc", "win-x86"));
+            DirectoryInfo vlcDir = new DirectoryInfo(Path.Combine(currentDir, "libvlc", Environment.Is64BitProcess ? "win-x64" : "win-x86"));
             bool waitting = true;
             // Dummy interface and video output keep playback from opening a window; audio and
             // overlays are off.

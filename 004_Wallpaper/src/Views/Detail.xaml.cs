@@ -139,9 +139,10 @@ namespace Wallpaper.Views
                         var currentAssembly = Assembly.GetEntryAssembly();
                         var currentDirectory = new FileInfo(currentAssembly.Location).DirectoryName;
 
-                        // Native libvlc is loaded from libvlc\win-x86 beside the entry assembly.
+                        // Native libvlc is loaded from libvlc\win-x64 (win-x86 in a 32-bit
+                        // process) beside the entry assembly.
                         var libDirectory =
-                            new DirectoryInfo(Path.Combine(currentDirectory, "libvlc","win-x86"));
+                            new DirectoryInfo(Path.Combine(currentDirectory, "libvlc", Environment.Is64BitProcess ? "win-x64" : "win-x86"));
                         sourceProvider = new VlcVideoSourceProvider(this.Dispatcher);
 
                         sourceProvider.CreatePlayer(libDirectory);
