@@ -150,18 +150,25 @@ namespace Wallpaper.ViewModels.BuyVip
                 else
                 {
                     var vipWallpaper = new VipWallpaperTips();
+                    var isBuy = false;
                     vipWallpaper.OnCloseButtonClick += () =>
                     {
-                        // Close restores the main window before handing control back to the
-                        // caller.
                         vipWallpaper.Close();
-                        Application.Current.MainWindow.WindowState = WindowState.Normal;
+                    };
+                    // Closing the tip any way but Buy (its close button, the title bar's ×,
+                    // Alt+F4, the program ending) runs the close action once: the main window,
+                    // if still open, is restored before control goes back to the caller.
+                    vipWallpaper.Closed += (s, e) =>
+                    {
+                        if (isBuy) return;
+                        Application.Current.MainWindow?.WindowState = WindowState.Normal;
                         OnCloseButtonAction();
                     };
                     vipWallpaper.OnBuyButtonClick += async () =>
                     {
                         // Buy runs the caller's action, brings the main window back, then opens
                         // the VIP offer tagged with the source.
+                        isBuy = true;
                         vipWallpaper.Close();
                         OnBuyButtonAction();
                         Application.Current.MainWindow.Activate();
