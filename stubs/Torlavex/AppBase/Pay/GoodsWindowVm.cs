@@ -83,14 +83,10 @@ namespace Torlavex.AppBase.Pay
 
         protected virtual Task LoadQrcodeAsync() => Task.CompletedTask;
 
-        /// <summary>Sample goods shown when the goods cannot be loaded; they have no id, so no order is made for them.</summary>
+        /// <summary>Called when the goods cannot be loaded. The billing service is not here and offers no goods, so the list is left empty.</summary>
         protected void ShowDemoGoods()
         {
             GoodsCollection.Clear();
-            GoodsCollection.Add(new GoodsInfo { Name = "Permanent", VipType = VipType.Permanent, Price = 99, Recommended = true });
-            GoodsCollection.Add(new GoodsInfo { Name = "One year", VipType = VipType.OneYear, Price = 36 });
-            GoodsCollection.Add(new GoodsInfo { Name = "One month", VipType = VipType.OneMonth, Price = 12 });
-            SelectedGoods = GoodsCollection.First();
         }
 
         internal async Task LoadAsync(PayType[] payTypes)
