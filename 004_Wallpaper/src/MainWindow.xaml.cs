@@ -1,8 +1,10 @@
+using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
 using Wallpaper.Helpers;
 using Wallpaper.Tools;
 using Wallpaper.ViewModel;
+using Wallpaper.ViewModels.BuyVip;
 using Wallpaper.Views;
 
 namespace Wallpaper
@@ -41,6 +43,18 @@ namespace Wallpaper
                 }
             };
             viewModel.OpenOrShutDownPendant(ConfigHelper.Instance.IsEnablingWidgets);
+        }
+
+        /// <summary>
+        /// A user who is not VIP gets the exit offer (a dialog) before the window closes; its close
+        /// button ends the program. A VIP user's window closes as before.
+        /// </summary>
+        private void Window_Closing(object sender, CancelEventArgs e)
+        {
+            if (!Torlavex.AppBase.AppManager.Current.Account.User.IsVip)
+            {
+                PayHelper.Instance.ShowExitRetain();
+            }
         }
 
         private void SearchBox_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
