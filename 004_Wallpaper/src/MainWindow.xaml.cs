@@ -47,7 +47,7 @@ namespace Wallpaper
 
         /// <summary>
         /// A user who is not VIP gets the exit offer (a dialog) before the window closes; its close
-        /// button ends the program. A VIP user's window closes as before.
+        /// button ends the program. Closing this window ends the program too (ShutdownMode in App.xaml).
         /// </summary>
         private void Window_Closing(object sender, CancelEventArgs e)
         {
