@@ -283,6 +283,7 @@ namespace Wallpaper.Models
                 // Also dropped from the history.
                 RecordWallpaper.Remove(tempWallpaper);
 
+                int removedIndex = this.Wallpapers.IndexOf(tempWallpaper);
                 this.Wallpapers.Remove(tempWallpaper);
                 if (this.Wallpapers.Count == 0)
                 {
@@ -291,11 +292,11 @@ namespace Wallpaper.Models
                 }
                 else
                 {
-                    // The selection changes only when the removed wallpaper was the current one.
-                    // Otherwise CurrentIndex stays as it was.
+                    // The selection changes only when the removed wallpaper was the current one: its
+                    // successor has moved into its slot. Otherwise CurrentIndex follows the shift.
                     if (this.CurrentWallpaper == tempWallpaper)
                     {
-                        if (CurrentIndex >= Wallpapers.Count - 1)
+                        if (CurrentIndex >= Wallpapers.Count)
                         {
                             CurrentIndex = 0;
                             CurrentWallpaper = Wallpapers[CurrentIndex];
@@ -309,7 +310,6 @@ namespace Wallpaper.Models
                         }
                         else
                         {
-                            CurrentIndex = CurrentIndex + 1;
                             CurrentWallpaper = Wallpapers[CurrentIndex];
 
                             if (ConfigHelper.Instance.IsUseCarousel)
@@ -317,6 +317,10 @@ namespace Wallpaper.Models
                                 CurrentWallpaper.SetAsWallpaper(firstLoad: false, carousePlay: true);
                             }
                         }
+                    }
+                    else if (removedIndex < CurrentIndex)
+                    {
+                        CurrentIndex = CurrentIndex - 1;
                     }
                 }
 
@@ -336,6 +340,7 @@ namespace Wallpaper.Models
                     return;
 
                 // The first wallpaper is applied at once rather than after one interval.
+                CurrentIndex = 0;
                 CurrentWallpaper = Wallpapers[0];
                 CurrentWallpaper.SetAsWallpaper(firstLoad: false, carousePlay: true);
             }
