@@ -298,6 +298,16 @@ namespace Wallpaper.Views
         }
 
         /// <summary>
+        /// An open mode popup closes one second after the pointer enters the toggle, unless the
+        /// pointer is then in the popup.
+        /// </summary>
+        private void tbCarouseList_MouseEnter(object sender, MouseEventArgs e)
+        {
+            if (popup.IsOpen)
+                m_ClosePopupTimer.Start();
+        }
+
+        /// <summary>
         /// Closes the mode popup when the pointer leaves the toggle, unless the pointer has moved
         /// into the popup.
         /// </summary>
@@ -309,7 +319,9 @@ namespace Wallpaper.Views
 
         private void ClosePopupTimer_Tick(object _sender, EventArgs _e)
         {
-            popup.IsOpen = false;
+            m_ClosePopupTimer.Stop();
+            if (!popup.IsMouseOver)
+                popup.IsOpen = false;
         }
 
         /// <summary>
