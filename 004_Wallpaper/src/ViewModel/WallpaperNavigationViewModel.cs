@@ -273,6 +273,7 @@ namespace Wallpaper.ViewModel
                         LanguageHelper.GetValue("L_Taskbar"),
                         LanguageHelper.GetValue("L_StartMenu"),
                         LanguageHelper.GetValue("L_DesktopIcon"),
+                        LanguageHelper.GetValue("L_DesktopClock"),
                         LanguageHelper.GetValue("L_DesktopTools"),
                     };
                     SelectedCategory = Categories[0];
@@ -578,6 +579,7 @@ namespace Wallpaper.ViewModel
                         LanguageHelper.GetValue("L_Taskbar"),
                         LanguageHelper.GetValue("L_StartMenu"),
                         LanguageHelper.GetValue("L_DesktopIcon"),
+                        LanguageHelper.GetValue("L_DesktopClock"),
                         LanguageHelper.GetValue("L_DesktopTools"),
                     };
                     SelectedCategory = Categories[0];
