@@ -469,6 +469,11 @@ namespace Wallpaper.Views
             LockScreenHelper.SetLockScreenWallpaper();
         }
 
+        private void PopupPlay_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            ViewModelLocator.Instance.CarouselWallpaperViewModel.PlayOrPauseDynamicWallpaperCommand.Execute(null);
+        }
+
         private void TextBlock_MouseDown(object sender, MouseButtonEventArgs e)
         {
             AnalysisReportHelper.Report_FunctionUse("挂件-打开主页面");
