@@ -457,6 +457,7 @@ namespace Wallpaper
                 ChangeTheScale();
                 theApp.MainWindow.Show();
                 DesktopFileCountStartupMonitor.Start();
+                LockScreenHelper.StartAutoLock();
                 // 按设置：开机后可选择将桌面图标有序排列
                 StartDesktopArrangeIfConfigured();
                 RunCommands(args);

@@ -85,6 +85,19 @@ namespace Wallpaper.Tests
             Assert.Equal(0, ResolutionHelper.CoverScale(0, 0, 1920, 1080));
         }
 
+        [Fact]
+        public void AutoLockShowsOncePerIdlePeriodOnlyWhenOn()
+        {
+            // Five minutes set: the timer reports the idle time since the last input.
+            Assert.False(LockScreenHelper.IsAutoLockDue(true, 5, 299_999));
+            Assert.False(LockScreenHelper.IsAutoLockDue(false, 5, 300_000));
+            Assert.True(LockScreenHelper.IsAutoLockDue(true, 5, 300_000));
+            Assert.False(LockScreenHelper.IsAutoLockDue(true, 5, 900_000));
+            // New input starts a new period.
+            Assert.False(LockScreenHelper.IsAutoLockDue(true, 5, 1_000));
+            Assert.True(LockScreenHelper.IsAutoLockDue(true, 5, 300_000));
+        }
+
         // Monitors in order; a null rectangle is a monitor id that is no longer attached, which
         // the real object reports with an error.
         private sealed class FakeDesktopWallpaper : IDesktopWallpaper

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Threading;
 
 namespace Wallpaper.Helpers
 {
@@ -12,6 +13,11 @@ namespace Wallpaper.Helpers
         private static readonly string[] VideoExtensions = { ".mp4", ".m4v", ".mov", ".avi", ".wmv", ".mkv", ".flv", ".webm" };
 
         private static LockScreenWindow _lockWindow;
+
+        /// <summary>
+        /// True once auto-lock has shown the lock screen in the current idle period.
+        /// </summary>
+        private static bool _autoLockShown;
 
         /// <summary>
         /// True while the lock window is meant to be up; LockScreenWindow clears it when it is
@@ -67,6 +73,41 @@ namespace Wallpaper.Helpers
             IsLockWindowShow = false;
             ConfigHelper.Instance.LockScreenImage = null;
             ConfigHelper.Instance.LockScreenGuid = string.Empty;
+        }
+
+        /// <summary>
+        /// Started once when the program starts: every few seconds asks Windows how long there has
+        /// been no input, and shows the lock screen when AutoLock is on and AutoLockTime minutes
+        /// have passed.
+        /// </summary>
+        public static void StartAutoLock()
+        {
+            var timer = new DispatcherTimer { Interval = TimeSpan.FromSeconds(5) };
+            timer.Tick += (sender, e) =>
+            {
+                var info = new global::Windows.Win32.UI.Input.KeyboardAndMouse.LASTINPUTINFO { cbSize = 8 };
+                if (!global::Windows.Win32.PInvoke.GetLastInputInfo(ref info)) return;
+                long idleMilliseconds = unchecked((uint)Environment.TickCount - info.dwTime);
+                if (IsAutoLockDue(ConfigHelper.Instance.AutoLock, ConfigHelper.Instance.AutoLockTime, idleMilliseconds))
+                    SetLockScreenWallpaper();
+            };
+            timer.Start();
+        }
+
+        /// <summary>
+        /// True once per idle period: when auto-lock is on and the idle time reaches the set
+        /// minutes. New input (an idle time below the minutes) starts a new period.
+        /// </summary>
+        public static bool IsAutoLockDue(bool autoLock, int autoLockMinutes, long idleMilliseconds)
+        {
+            if (idleMilliseconds < autoLockMinutes * 60000L)
+            {
+                _autoLockShown = false;
+                return false;
+            }
+            if (!autoLock || _autoLockShown) return false;
+            _autoLockShown = true;
+            return true;
         }
 
         private static bool IsVideoFile(string path)

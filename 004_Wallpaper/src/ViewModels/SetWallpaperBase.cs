@@ -248,8 +248,8 @@ namespace Wallpaper.ViewModels
             }
             else
             {
-                // VIP users get AutoLock enabled and are offered a preview; the dialog result is
-                // not used here.
+                // VIP users get AutoLock enabled and are offered a preview; "Preview now"
+                // (Result 1) shows the lock screen.
                 ConfigHelper.Instance.AutoLock = true;
                 var result = await Dialog.Show<CommonConfirmDialog>("Main").Initialize<CommonConfirmDialogViewModel>(v =>
                 {
@@ -257,6 +257,7 @@ namespace Wallpaper.ViewModels
                     v.CancelContent = LanguageHelper.GetValue("L_NotPreview");
                     v.ConfirmContent = LanguageHelper.GetValue("L_PreviewNow");
                 }).GetResultAsync<int>();
+                if (result == 1) LockScreenHelper.SetLockScreenWallpaper();
             }
         }
 

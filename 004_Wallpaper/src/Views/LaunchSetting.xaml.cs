@@ -39,8 +39,8 @@ namespace Wallpaper.Views
 
         private void SubTime(object sender, RoutedEventArgs e)
         {
-            // The count is read back from the label text, so the label must always hold an
-            // integer. The XAML starts it at 1.
+            // The count is read back from the label, which is bound two-way to the saved minutes,
+            // so setting it saves the new value.
             int index = int.Parse(this.lblLockTime.Content.ToString());
             // 1 is the floor, so a click at 1 leaves the value unchanged.
             if (index>1)
