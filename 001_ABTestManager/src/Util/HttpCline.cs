@@ -71,17 +71,16 @@ namespace ABTestManager.Util
             {
                 StringBuilder buffer = new StringBuilder();
                 int i = 0;
-                // Keys and values are joined without URL encoding, so '&', '=' or spaces in them
-                // change the body.
+                // Keys and values are URL-encoded before being joined into the form body.
                 foreach (string key in parameters.Keys)
                 {
                     if (i > 0)
                     {
-                        buffer.AppendFormat("&{0}={1}", key, parameters[key]);
+                        buffer.AppendFormat("&{0}={1}", WebUtility.UrlEncode(key), WebUtility.UrlEncode(parameters[key]));
                     }
                     else
                     {
-                        buffer.AppendFormat("{0}={1}", key, parameters[key]);
+                        buffer.AppendFormat("{0}={1}", WebUtility.UrlEncode(key), WebUtility.UrlEncode(parameters[key]));
                     }
                     i++;
                 }
