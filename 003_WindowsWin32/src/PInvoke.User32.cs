@@ -850,9 +850,9 @@ public static partial class PInvoke
     public static DestroyMenuSafeHandle GetMenu_SafeHandle(HWND hWnd)
     {
         HMENU __result = GetMenu(hWnd);
-        // The result is wrapped with ownsHandle true, so disposing the wrapper releases this menu
-        // handle as well.
-        return new global::Windows.Win32.DestroyMenuSafeHandle((nint)__result, true);
+        // The result is wrapped with ownsHandle false, since the window still owns this menu, so
+        // disposing the wrapper leaves the menu intact.
+        return new global::Windows.Win32.DestroyMenuSafeHandle((nint)__result, false);
     }
 
     /// <inheritdoc cref="SetMenu(HWND, HMENU)"/>
@@ -1013,9 +1013,9 @@ public static partial class PInvoke
     public static DestroyMenuSafeHandle GetSystemMenu_SafeHandle(HWND hWnd, BOOL bRevert)
     {
         HMENU __result = GetSystemMenu(hWnd, bRevert);
-        // The system menu handle is wrapped as owned, so it is released when the wrapper is
-        // disposed.
-        return new global::Windows.Win32.DestroyMenuSafeHandle((nint)__result, true);
+        // The system menu handle is wrapped as not owned, since the window keeps using it, so it
+        // is not released when the wrapper is disposed.
+        return new global::Windows.Win32.DestroyMenuSafeHandle((nint)__result, false);
     }
 
     /// <inheritdoc cref="CreateMenu"/>
@@ -1112,9 +1112,9 @@ public static partial class PInvoke
             // nPos is forwarded unchanged. An index outside the menu gives a zero handle and is
             // not an exception here.
             HMENU __result = GetSubMenu(__hMenu_local, nPos);
-            // The submenu handle is wrapped as owned, independently of the parent menu wrapper
-            // passed in.
-            return new global::Windows.Win32.DestroyMenuSafeHandle((nint)__result, true);
+            // The submenu handle is wrapped as not owned, because it still belongs to the parent
+            // menu passed in.
+            return new global::Windows.Win32.DestroyMenuSafeHandle((nint)__result, false);
         }
         finally
         {
