@@ -474,23 +474,28 @@ namespace Windows.Win32
         /// <include file='PInvoke.cs.xml' path='doc/member[@name="GetKeyboardLayoutList"]/*' />
         public static unsafe int GetKeyboardLayoutList(int nBuff, out global::Windows.Win32.UnloadKeyboardLayoutSafeHandle lpList)
         {
-            // A single HKL on the stack receives the native output, and its address is what the
-            // native call gets.
-            global::Windows.Win32.UI.Input.KeyboardAndMouse.HKL lpList_1;
-            int __result = GetKeyboardLayoutList(nBuff, &lpList_1);
-            // The result is wrapped as an owning handle whatever the native call returned, so
-            // disposing lpList acts on this value.
-            lpList = new UnloadKeyboardLayoutSafeHandle(lpList_1, ownsHandle: true);
+            // A buffer of nBuff HKLs receives the native output, and its pinned address is what
+            // the native call gets. Only the first entry is handed back.
+            global::Windows.Win32.UI.Input.KeyboardAndMouse.HKL[] lpList_buf = new global::Windows.Win32.UI.Input.KeyboardAndMouse.HKL[global::System.Math.Max(nBuff, 1)];
+            int __result;
+            fixed (global::Windows.Win32.UI.Input.KeyboardAndMouse.HKL* lpList_buf_1 = lpList_buf)
+            {
+                __result = GetKeyboardLayoutList(nBuff, lpList_buf_1);
+            }
+            global::Windows.Win32.UI.Input.KeyboardAndMouse.HKL lpList_1 = lpList_buf[0];
+            // The result is wrapped as a non-owning handle whatever the native call returned, so
+            // disposing lpList does not unload this layout.
+            lpList = new UnloadKeyboardLayoutSafeHandle(lpList_1, ownsHandle: false);
             return __result;
         }
 
         /// <include file='PInvoke.cs.xml' path='doc/member[@name="GetKeyboardLayout"]/*' />
         public static global::Windows.Win32.UnloadKeyboardLayoutSafeHandle GetKeyboardLayout_SafeHandle(uint idThread)
         {
-            // The thread's layout is wrapped as an owning handle. Disposing the returned object
-            // acts on it as owned.
+            // The thread's layout is wrapped as a non-owning handle. Disposing the returned object
+            // does not unload it.
             global::Windows.Win32.UI.Input.KeyboardAndMouse.HKL __result = GetKeyboardLayout(idThread);
-            return new UnloadKeyboardLayoutSafeHandle(__result, ownsHandle: true);
+            return new UnloadKeyboardLayoutSafeHandle(__result, ownsHandle: false);
         }
 
         /// <include file='PInvoke.cs.xml' path='doc/member[@name="GetMouseMovePointsEx"]/*' />
