@@ -13,6 +13,7 @@ using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using HandyControl.Tools.Extension;
 using Torlavex.Common.TorlavexDev;
+using Vlc.DotNet.Core.Interops.Signatures;
 using Vlc.DotNet.Wpf;
 using Wallpaper.Infrastructure.Enum;
 using Wallpaper.Models;
@@ -444,15 +445,16 @@ public class WallpaperCarousel : Control
                 }
 
                 mediaPlayer.Play(new Uri(path), Array.Empty<string>());
-                // Waits until playback starts, or stops waiting once the player has been replaced
-                // or disposed.
-                while(ReferenceEquals(sourceProvider?.MediaPlayer, mediaPlayer) && !mediaPlayer.IsPlaying())
+                // Waits until playback starts or fails, or stops waiting once the player has been
+                // replaced or disposed.
+                while(ReferenceEquals(sourceProvider?.MediaPlayer, mediaPlayer) && !mediaPlayer.IsPlaying() &&
+                      mediaPlayer.State != MediaStates.Error && mediaPlayer.State != MediaStates.Ended)
                 {
                     await Task.Delay(100);
                 }
 
                 // Stays false if the player went away while waiting.
-                isMediaElementLoaded = ReferenceEquals(sourceProvider?.MediaPlayer, mediaPlayer) && mediaPlayer.IsPlaying();
+                isMediaElementLoaded = ReferenceEquals(sourceProvider?.MediaPlayer, mediaPlayer);
             }
             catch(Exception ex)
             {
@@ -536,8 +538,9 @@ public class WallpaperCarousel : Control
 
             mediaPlayer.SetMedia(new Uri(path), Array.Empty<string>());
             mediaPlayer.Play();
-            // Exits once playback starts or the provider or player is replaced.
-            while(ReferenceEquals(sourceProvider, provider) && ReferenceEquals(provider.MediaPlayer, mediaPlayer) && !mediaPlayer.IsPlaying())
+            // Exits once playback starts or fails, or the provider or player is replaced.
+            while(ReferenceEquals(sourceProvider, provider) && ReferenceEquals(provider.MediaPlayer, mediaPlayer) && !mediaPlayer.IsPlaying() &&
+                  mediaPlayer.State != MediaStates.Error && mediaPlayer.State != MediaStates.Ended)
             {
                 await Task.Delay(100);
             }

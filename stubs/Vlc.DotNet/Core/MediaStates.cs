@@ -5,6 +5,7 @@ namespace Vlc.DotNet.Core.Interops.Signatures
     {
         Playing = 3,
         Paused = 4,
-        Ended = 6
+        Ended = 6,
+        Error = 7
     }
 }
