@@ -108,7 +108,6 @@ namespace Wallpaper.Helper
             {
                 Console.Error.Write("An error occurred");
                 waitting = false;
-                mediaPlayer.Stop();
             };
             mediaPlayer.EndReached += (sender, e) =>
             {
