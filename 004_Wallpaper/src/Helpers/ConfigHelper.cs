@@ -205,7 +205,8 @@ namespace Wallpaper.Helpers
                 lockScreenGuid = value;
                 // Writes even before initialization, so loading the JSON copy of this property
                 // writes it back to the registry.
-                Microsoft.Win32.Registry.SetValue(RegPath, "LockScreenGuid", value);
+                if (value != null)
+                    Microsoft.Win32.Registry.SetValue(RegPath, "LockScreenGuid", value);
             }
         }
 
