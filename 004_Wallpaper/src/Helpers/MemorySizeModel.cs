@@ -231,12 +231,12 @@ namespace Wallpaper.Helpers
             }
         }
         /// <summary>
-        /// Maps a percentage to a colour level using inclusive ranges: 1–50 gives "0", 51–80 gives
-        /// "1" and 81–99 gives "2". Any other value, NaN included, gives "-1".
+        /// Maps a percentage to a colour level; the first matching range wins: 0–50 gives "0", above
+        /// 50 up to 80 gives "1" and above 80 up to 100 gives "2". Any other value, NaN included, gives "-1".
         /// </summary>
         private static string GetRange(double value)
         {
-            (double min, double max, string colour)[] range = { (1, 50, "0"), (51, 80, "1"), (81, 99, "2") };
+            (double min, double max, string colour)[] range = { (0, 50, "0"), (50, 80, "1"), (80, 100, "2") };
             foreach (var item in range)
             {
                 (double ItemMin, double ItemMax, string ItemColour) = item;
