@@ -438,8 +438,8 @@ public partial class LiveWallpaperRenderWindow : Window
         player.AspectRatio = null;
         player.CropGeometry = string.Empty;
 
-        var targetWidth = _targetPixelWidth > 0 ? _targetPixelWidth : this.Width;
-        var targetHeight = _targetPixelHeight > 0 ? _targetPixelHeight : this.Height;
+        var targetWidth = _targetPixelWidth > 0 ? _targetPixelWidth : Dispatcher.Invoke(() => this.Width);
+        var targetHeight = _targetPixelHeight > 0 ? _targetPixelHeight : Dispatcher.Invoke(() => this.Height);
         // Example: target 1920x1200 with a 1920x1080 video gives 1.0 and 1.111. FIT takes 1.0
         // (letterboxed). The default (fill, and span since it has no case) takes 1.111 and covers
         // the target.
