@@ -12,6 +12,7 @@ using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Media;
 using Vlc.DotNet.Wpf;
+using Vlc.DotNet.Core.Interops.Signatures;
 using HandyControl.Tools.Extension;
 using Wallpaper.DataSource.Helper;
 using Wallpaper.Helpers;
@@ -355,9 +356,12 @@ namespace Wallpaper
                     Picture.Visibility = Visibility.Hidden;
                     sourceProvider.MediaPlayer.Play(new System.Uri(path));
                     // Waits in 100 ms steps until playback has begun before showing the video
-                    // image.
+                    // image, and gives up if the media ends or cannot be played.
                     while (!sourceProvider.MediaPlayer.IsPlaying())
                     {
+                        var state = sourceProvider.MediaPlayer.State;
+                        if (state == MediaStates.Error || state == MediaStates.Ended)
+                            return;
                         await Task.Delay(100);
                     }
                      Vedio.Show();
