@@ -94,5 +94,17 @@ namespace Wallpaper.Tests
 
             Assert.Equal(new[] { "DoNotDisplayMainWindow" }, nextArgs);
         }
+
+        /// <summary>
+        /// The start reports the processor as JSON, as CpuHelper reads it; one that reports no L3
+        /// cache size is reported all the same.
+        /// </summary>
+        [Fact]
+        public void A_processor_with_no_L3_cache_size_is_still_reported()
+        {
+            var cpu = new Wallpaper.Models.CpuInfo { L2CacheSize = 1024, L3CacheSize = null };
+            var json = Newtonsoft.Json.Linq.JObject.Parse(Newtonsoft.Json.JsonConvert.SerializeObject(cpu));
+            Assert.Equal(("1MB", "MB"), ((string)json["L2CacheSizeDesc"], (string)json["L3CacheSizeDesc"]));
+        }
     }
 }

@@ -78,13 +78,13 @@ namespace Wallpaper.Models
         /// L2缓存大小描述
         /// </summary>
         [Description("L2缓存大小描述")]
-        public string L2CacheSizeDesc => string.Format("{0}MB", ConvertKbToMb(L2CacheSize.Value));
+        public string L2CacheSizeDesc => string.Format("{0}MB", L2CacheSize.HasValue ? ConvertKbToMb(L2CacheSize.Value) : (double?)null);
 
         /// <summary>
         /// L3缓存大小描述
         /// </summary>
         [Description("L3缓存大小描述")]
-        public string L3CacheSizeDesc => string.Format("{0}MB", ConvertKbToMb(L3CacheSize.Value));
+        public string L3CacheSizeDesc => string.Format("{0}MB", L3CacheSize.HasValue ? ConvertKbToMb(L3CacheSize.Value) : (double?)null);
 
         /// <summary>
         /// 是否超线程技术
@@ -100,8 +100,8 @@ namespace Wallpaper.Models
         public static double ConvertKbToMb(uint kilobytes)
         {
             // Divides by 1024.0 so fractions are kept: 512 KB gives 0.5 MB, and 12288 KB gives 12
-            // MB. The cache descriptions pass L2CacheSize.Value and L3CacheSize.Value, so reading
-            // them while a size is null throws InvalidOperationException. The core descriptions
+            // MB. The cache descriptions convert a size only when it has a value, and print
+            // nothing before MB when it is null. The core descriptions
             // accept null and print nothing before 核. The clock speed is multiplied by 0.001,
             // turning megahertz into GHz. IsHyperThreading needs exactly twice the cores, and two
             // null counts compare equal, giving 是.
