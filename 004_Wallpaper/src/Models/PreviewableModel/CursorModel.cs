@@ -88,7 +88,9 @@ public class CursorModel : BeautificationModel
                 else
                     key.CreateSubKey("Control Panel\\Cursors");
                 var keyValueMap = GenSchemeValue(dir);
-                foreach (var keyPair in keyValueMap) key.SetValue(keyPair.Name, keyPair.Value, keyPair.Kind);
+                foreach (var keyPair in keyValueMap)
+                    if (keyPair.Value != null)
+                        key.SetValue(keyPair.Name, keyPair.Value, keyPair.Kind);
             }
         }
         catch (Exception)
@@ -261,7 +263,7 @@ public class CursorModel : BeautificationModel
         }
 
         if (needUnCompress)
-            ZipFile.ExtractToDirectory(MainFilePath, unCompressDirectionPath);
+            ZipFile.ExtractToDirectory(MainFilePath, unCompressDirectionPath, true);
         GenCursorScheme(unCompressDirectionPath);
         // This must follow GenCursorScheme so Windows reloads the new values.
         NotifyWindowsCursorChanged();
