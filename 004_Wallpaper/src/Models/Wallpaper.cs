@@ -984,7 +984,7 @@ namespace Wallpaper.Models
                     // WallpaperTags.Contains matches only a whole tag. An exception stops the loop
                     // and returns the wallpapers collected so far.
                     var models = Tencent_Oss_DataSourceHelper.Instance.dataSource.OssDS.WallpaperModels.Where(v => v.Type == (int)type
-                    && (v.Name.Contains(KeyWord) || v.WallpaperTags.Contains(KeyWord)));
+                    && (v.Name.Contains(KeyWord) || (v.WallpaperTags != null && v.WallpaperTags.Contains(KeyWord))));
 
                     foreach (var model in models)
                     {
