@@ -193,9 +193,10 @@ public class StartMenuHook
                     || processName.Contains("SearchApp");
                 bool isTaskView = title.Contains("任务视图");
 
-                // These are set for every CoreWindow, even when no event is raised below.
+                // These are set for every CoreWindow, even when no event is raised below. A hidden
+                // CoreWindow still raises the event, so the taskbar style is applied again.
                 ShowName = title;
-                IsShow = true;
+                IsShow = eventType != EVENT_OBJECT_HIDE;
                 if (isSearch)
                 {
                     // A search window that opens while the cursor is near the bottom-left corner
