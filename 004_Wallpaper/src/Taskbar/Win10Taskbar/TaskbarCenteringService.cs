@@ -15,6 +15,7 @@ public sealed class TaskbarCenteringService : IDisposable
     /// </summary>
     private readonly Dictionary<IntPtr, BoundsInfo> _boundsState = new();
     private readonly List<IntPtr> _tempTaskLists = new(4);
+    private readonly object _cycleLock = new();
 
     public Task _loopTask = null;
     private const uint SWP_NOSIZE = 0x0001;
@@ -104,7 +105,7 @@ public sealed class TaskbarCenteringService : IDisposable
     public void Pause()
     {
         _pauseEvent.Reset();        // 阻塞转换分支
-        RevertToZero();
+        lock (_cycleLock) RevertToZero();
     }
 
     public void Resume()
@@ -136,6 +137,9 @@ public sealed class TaskbarCenteringService : IDisposable
 
             try
             {
+                lock (_cycleLock)
+                {
+                if (!_pauseEvent.IsSet) continue;
                 FindTaskbars();
 
                 // Reused each cycle, and only the loop touches it.
@@ -159,6 +163,7 @@ public sealed class TaskbarCenteringService : IDisposable
                     if (taskList != IntPtr.Zero) _tempTaskLists.Add(taskList);
                 }
                 if (_tempTaskLists.Count > 0) PositionCalculator(_tempTaskLists, token);
+                }
             }
             catch { }
 
@@ -264,6 +269,7 @@ public sealed class TaskbarCenteringService : IDisposable
 
                 IntPtr rebarWnd = GetParent(taskList);
                 IntPtr trayWnd = GetParent(GetParent(taskList));
+                if (GetClass(trayWnd) == "ReBarWindow32") trayWnd = GetParent(trayWnd);
                 string trayWndCls = GetClass(trayWnd);
 
                 Accessibility.IAccessible rebarAcc = MSAA.GetAccessibleObjectFromHandle(rebarWnd);
