@@ -637,8 +637,9 @@ namespace Wallpaper.ViewModel
         protected override async void Navigated()//每次接收到navigateTo时候 都会执行
         {
             base.Navigated();
-            // Search passes true, so a new keyword's results replace the previous list instead of
-            // being appended to it.
+            // The list is cleared first, so a new keyword's results are asked for from the start
+            // and replace the previous list instead of being appended to it.
+            Wallpapers.Clear();
             await AddItemsToWallpapers(true);
         }
 
