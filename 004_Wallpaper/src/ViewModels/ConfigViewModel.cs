@@ -125,10 +125,12 @@ namespace Wallpaper.ViewModels
             SetWallpaperWayModelCollection.Add(new SetWallpaperWayModel { WayDesc = LanguageHelper.GetValue("L_WallpaperSettingMode2"), WayIndex = 2, WayType =  SetWallpaperWayEnum.Model2  });
             SetWallpaperWayModelCollection.Add(new SetWallpaperWayModel { WayDesc =LanguageHelper.GetValue("L_WallpaperSettingMode3"), WayIndex = 3, WayType =  SetWallpaperWayEnum.Model3  });
 
-            // This writes WayIndex 2 into ConfigHelper.Instance.SetWallpaperWay each time the view
+            // This selects the stored way (WayIndex 2 if none matches) and writes it into
+            // ConfigHelper.Instance.SetWallpaperWay each time the view
             // model is built. It must run before isInit is set so no dialog opens. FirstOrDefault
             // gives null if no entry has index 2.
-            SelectSetWallpaperWay = SetWallpaperWayModelCollection.FirstOrDefault(x => x.WayIndex == 2);
+            SelectSetWallpaperWay = SetWallpaperWayModelCollection.FirstOrDefault(x => x.WayIndex == ConfigHelper.Instance.SetWallpaperWay)
+                ?? SetWallpaperWayModelCollection.FirstOrDefault(x => x.WayIndex == 2);
             // From here on, any change of the selected way shows the tip dialog.
             isInit = true;
 
