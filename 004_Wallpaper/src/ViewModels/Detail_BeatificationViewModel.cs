@@ -218,6 +218,7 @@ namespace Wallpaper.ViewModels
         {
             // The flag is cleared only after SetDetailFilePathValue has finished for the current
             // item.
+            if (this.BeautificationItemModel == null) return;
             IsDetailLoading = true;
             if (this.BeautificationItemModel != null)
             {
