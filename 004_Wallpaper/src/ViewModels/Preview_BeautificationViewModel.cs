@@ -154,14 +154,14 @@ namespace Wallpaper.ViewModels
             IsLoading = true;
             var newItems = await GetNewItems();
             // An empty batch marks the end of scrolling; any non-empty batch clears it again.
-            if (newItems?.Length == 0)
+            if (newItems == null || newItems.Length == 0)
                 IsEndOfScroll = true;
             else
                 IsEndOfScroll = false;
 
             // Items whose GUID is already listed are skipped, so overlapping pages add no
             // duplicates.
-            foreach (var item in newItems)
+            foreach (var item in newItems ?? Array.Empty<T>())
                 if (!BTItems.Any(v => v.GUID == item.GUID))
                     BTItems.Add(item);
 
