@@ -372,7 +372,7 @@ public class Preview_MineViewModel : PreviewBase
             if (localDesc != null)
             {
                 string str = LanguageHelper.GetValue("") + localDesc.Name;
-                return new Tuple<bool, string>(false, str);
+                return new Tuple<bool, string>(true, str);
             }
             else
             {
@@ -381,7 +381,7 @@ public class Preview_MineViewModel : PreviewBase
                 {
                     string str = LanguageHelper.GetValue("") + Path.GetFileNameWithoutExtension(videoFilePath) +
                                  LanguageHelper.GetValue("");
-                    return new Tuple<bool, string>(false, str);
+                    return new Tuple<bool, string>(true, str);
                 }
                 else
                     return new Tuple<bool, string>(false, null);
@@ -391,6 +391,7 @@ public class Preview_MineViewModel : PreviewBase
         if (checkResult.Item1)
         {
             MessageBox.Show(checkResult.Item2);
+            IsUploadingWallpaper = false;
         }
         else
         {
