@@ -135,6 +135,10 @@ namespace Wallpaper.Views
             if (e.LeftButton == MouseButtonState.Released)
             {
                 Mouse.Capture(null);
+                if (toggleButton.IsChecked == true)
+                {
+                    return;
+                }
                 Point tmpP = e.GetPosition(containerCanvas); // 拿到相对于容器的坐标，相对容器
 
                 double left = tmpP.X - this.mouseOffset.X; // 控件的 X 放到 容器的 X - 控件本身的 X
