@@ -23,6 +23,7 @@ namespace Wallpaper.Views
     public partial class Detail : UserControl
     {
         private VlcVideoSourceProvider sourceProvider;
+        private bool syncingPosition;
         public Detail()
         {
             InitializeComponent();
@@ -34,10 +35,24 @@ namespace Wallpaper.Views
         {
             // Disposal runs on a pool thread, so Unloaded returns without waiting for the player
             // to shut down.
+            var provider = sourceProvider;
+            DetachPlayerHandlers(provider);
+            sourceProvider = null;
+            CurrentWallPaper = null;
             Task.Run(() =>
             {
-                sourceProvider?.Dispose();
+                provider?.Dispose();
             });
+        }
+
+        private void DetachPlayerHandlers(VlcVideoSourceProvider provider)
+        {
+            var player = provider?.MediaPlayer;
+            if (player == null) return;
+            player.Playing -= MediaPlayer_Playing;
+            player.Paused -= MediaPlayer_Paused;
+            player.Stopped -= MediaPlayer_Stopped;
+            player.TimeChanged -= MediaPlayer_TimeChanged;
         }
 
         private void Detail_Loaded(object sender, RoutedEventArgs e)
@@ -134,6 +149,7 @@ namespace Wallpaper.Views
                         bdVideoController.Visibility = Visibility.Visible;
                         // The previous provider is disposed before a new one is created, so this
                         // control holds at most one player.
+                        DetachPlayerHandlers(sourceProvider);
                         sourceProvider?.Dispose();
 
                         var currentAssembly = Assembly.GetEntryAssembly();
@@ -210,11 +226,13 @@ namespace Wallpaper.Views
             Dispatcher.BeginInvoke(new Action(() =>
             {
                 var time = e.NewTime;
-                if (sourceProvider.MediaPlayer.Length > 0)
+                if (sourceProvider?.MediaPlayer != null && sourceProvider.MediaPlayer.Length > 0)
                 {
                     // Maps time to the 0–100 slider range, e.g. 30000 ms of 120000 ms gives 25.
                     // The Length check avoids dividing by zero before the length is known.
+                    syncingPosition = true;
                     sdPosition.Value = (double)time / sourceProvider.MediaPlayer.Length * 100;
+                    syncingPosition = false;
                 }
 
                 var timespan = TimeSpan.FromMilliseconds((double)time);
@@ -302,7 +320,7 @@ namespace Wallpaper.Views
         {
             // Seeks only when the value differs from the player's position scaled to 0–100, so
             // updates that mirror the player's own position don't seek again.
-            if (e.NewValue != sourceProvider.MediaPlayer.Position * 100)
+            if (!syncingPosition && e.NewValue != sourceProvider.MediaPlayer.Position * 100)
             {
                 sourceProvider.MediaPlayer.Position = (float)e.NewValue / 100;
             }
