@@ -36,7 +36,7 @@ public partial class Preview_Mine : UserControl
         openFileDialog.Filter = LanguageHelper.GetValue("L_VideoAndImage")+"|*.mp4;*.mkv;*.mov;*.png;*.jpg";//文件后缀名	
         if ((bool)openFileDialog.ShowDialog())
         {
-            var extension = Path.GetExtension(openFileDialog.FileName);
+            var extension = Path.GetExtension(openFileDialog.FileName).ToLowerInvariant();
             // Every other extension the filter allows (.mp4, .mkv, .mov) goes through
             // CheckWallpaper.
             if (extension == ".png" || extension == ".jpg" )
