@@ -75,6 +75,7 @@ namespace Wallpaper
             // the fields are then nulled so Pause and Resume become no-ops.
             _mediaPlayer.PositionChanged -= _mediaPlayer_PositionChanged;
             _mediaPlayer.Playing -= _mediaPlayer_Playing;
+            SystemEvents.DisplaySettingsChanged -= SystemEvents_DisplaySettingsChanged;
 
             _libVLC.Dispose();
             _mediaPlayer.Dispose();
@@ -90,6 +91,8 @@ namespace Wallpaper
 
         private void VlcWrapWallpaperWindow_Loaded(object sender, RoutedEventArgs e)
         {
+            SystemEvents.DisplaySettingsChanged -= SystemEvents_DisplaySettingsChanged;
+            SystemEvents.DisplaySettingsChanged += SystemEvents_DisplaySettingsChanged;
             // Core.Initialize must run before any LibVLC instance is created.
             Core.Initialize();
             // Loops the media, prefers hardware decoding and drops audio, which keeps the
@@ -232,7 +235,7 @@ namespace Wallpaper
 
                 foreach (var item in sortList)
                 {
-                    size = size + Math.Abs(item.Value);
+                    size = Math.Abs(sortList.First().Value);
                     // The leftmost screen always maps to 0, e.g. at -1920 it gives 1920 + (-1920)
                     // = 0.
                     TempDic.Add(item.Key, (size + item.Value));
@@ -273,7 +276,7 @@ namespace Wallpaper
 
                 foreach (var item in sortList)
                 {
-                    size = size + Math.Abs(item.Value);
+                    size = Math.Abs(sortList.First().Value);
                     TempDic.Add(item.Key, (size + item.Value));
                 }
 
@@ -400,14 +403,23 @@ namespace Wallpaper
 
                         // Playback stops before the media is swapped so the new scale applies to
                         // the new file.
-                        if (_mediaPlayer.IsPlaying)
-                            _mediaPlayer.Stop();
-                        _mediaPlayer.Media = media;
+                        this.Dispatcher.InvokeAsync(() =>
+                        {
+                            try
+                            {
+                                if (_mediaPlayer.IsPlaying)
+                                    _mediaPlayer.Stop();
+                                _mediaPlayer.Media = media;
 
-                        var scale = Helpers.ResolutionHelper.ScaleRatio(vWidth, vHeight);
+                                var scale = Helpers.ResolutionHelper.ScaleRatio(vWidth, vHeight);
 
-                        _mediaPlayer.Scale = (float)scale;
-                        _mediaPlayer.Play();
+                                _mediaPlayer.Scale = (float)scale;
+                                _mediaPlayer.Play();
+                            }
+                            catch (Exception)
+                            {
+                            }
+                        });
                     }
                     catch (Exception)
                     {
