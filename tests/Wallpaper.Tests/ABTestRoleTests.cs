@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Wallpaper.Tests
 {
-    // Issue10's start downloads its A/B config to the same file.
+    // The account start in AccountVipTests downloads its A/B config to the same file.
     [Collection("AppManager.Current")]
     public class ABTestRoleTests
     {

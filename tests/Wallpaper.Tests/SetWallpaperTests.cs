@@ -17,7 +17,7 @@ namespace Wallpaper.Tests
     // for, and how a picture or video is laid out.
     // Screen.AllScreens, user32 and the desktop wallpaper COM object need Windows; these tests call
     // the parts that take plain values.
-    public class Issue7SetWallpaperTests
+    public class SetWallpaperTests
     {
         private static readonly string[] TwoScreens = { @"\\.\DISPLAY1", @"\\.\DISPLAY2" };
 

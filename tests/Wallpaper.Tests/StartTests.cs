@@ -9,11 +9,11 @@ using Xunit;
 namespace Wallpaper.Tests
 {
     /// <summary>
-    /// The start (issue 11): Wallpaper.exe's Main runs the program through SingleInstanceWrapper,
+    /// The start: Wallpaper.exe's Main runs the program through SingleInstanceWrapper,
     /// whose Startup starts the application and whose StartupNextInstance carries a later start's
     /// arguments to RunCommands of the running one.
     /// </summary>
-    public class Issue11StartTests
+    public class StartTests
     {
         /// <summary>
         /// Records what reaches StartupNextInstance. The base class would hop to the WPF

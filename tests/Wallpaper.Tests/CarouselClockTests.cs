@@ -13,13 +13,13 @@ namespace Wallpaper.Tests
     /// Desktop arrange: the arrange-on-startup and "do not prompt again" flags that App.StartUp,
     /// the settings page and the desktop file-count tip read and write.
     /// </summary>
-    public class Issue8CarouselClockTests
+    public class CarouselClockTests
     {
         /// <summary>
         /// DesktopArrangeStartupConfigHelper keeps its file under LocalApplicationData, which is
         /// XDG_DATA_HOME here; it must point at the test folder before the helper is first used.
         /// </summary>
-        static Issue8CarouselClockTests() => TempAppData.Use();
+        static CarouselClockTests() => TempAppData.Use();
 
         private static string ConfigFile => Path.Combine(TempAppData.Root, "TorlaVex Wallpaper", "DesktopArrangeStartupConfig.json");
 
@@ -68,9 +68,9 @@ namespace Wallpaper.Tests
     /// shown or set up.
     /// </summary>
     [Collection("Catalogue")]
-    public class Issue8ClockCatalogueTests
+    public class ClockCatalogueTests
     {
-        public Issue8ClockCatalogueTests(CatalogueServer server)
+        public ClockCatalogueTests(CatalogueServer server)
         {
             TempAppData.Use();
             Environment.SetEnvironmentVariable("WALLPAPER_SERVER_CATALOGUE", server.BaseUrl);

@@ -25,13 +25,13 @@ namespace Wallpaper.Tests
     // loaded here, so the tests make models without running a constructor and set what the code
     // reads; the parts of a theme are stand-ins that record what they are asked to do.
     [Collection("Catalogue")]
-    public class Issue9BeautificationTests
+    public class BeautificationTests
     {
         private const string ThemeGuid = "7c2e3d4b-5e6f-4a71-9b8c-000000000007";
         private const string TaskbarGuid = "7c2e3d4b-5e6f-4a71-9b8c-000000000001";
         private readonly CatalogueServer _server;
 
-        public Issue9BeautificationTests(CatalogueServer server)
+        public BeautificationTests(CatalogueServer server)
         {
             _server = server;
             TempAppData.Use();

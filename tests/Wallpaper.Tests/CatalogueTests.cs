@@ -16,13 +16,13 @@ namespace Wallpaper.Tests
     /// The wallpaper catalogue read from the catalogue server stand-in with its sample catalogue.
     /// </summary>
     [Collection("Catalogue")]
-    public class Issue6CatalogueTests
+    public class CatalogueTests
     {
         private const string Hills = "6b1f2c3a-4d5e-4f60-8a7b-1c2d3e4f5a01";
         private const string Sky = "6b1f2c3a-4d5e-4f60-8a7b-1c2d3e4f5a02";
         private readonly CatalogueServer _server;
 
-        public Issue6CatalogueTests(CatalogueServer server)
+        public CatalogueTests(CatalogueServer server)
         {
             _server = server;
             TempAppData.Use();

@@ -24,11 +24,11 @@ namespace Wallpaper.Tests
     /// steps it takes before those, in its order.
     /// </summary>
     [Collection("AppManager.Current")]
-    public class Issue10AccountVipTests : IDisposable
+    public class AccountVipTests : IDisposable
     {
         private readonly LocalHttpServer _server = new LocalHttpServer();
 
-        public Issue10AccountVipTests()
+        public AccountVipTests()
         {
             TempAppData.Use();
             // The English title of the Evritra build needs no language dictionary.

@@ -17,9 +17,9 @@ namespace Wallpaper.Tests
     // ConfigHelper instance reads its default zoom text through LanguageHelper (WPF's Application)
     // and the screen size through user32/gdi32, and UploadViewModel's constructor and checks read
     // LanguageHelper too, so neither runs without the WPF runtime.
-    public class Issue12PagesTests
+    public class PagesTests
     {
-        public Issue12PagesTests() => TempAppData.Use();
+        public PagesTests() => TempAppData.Use();
 
         private static ComplaintModel Complaint(string details, string phone) => new ComplaintModel
         {
