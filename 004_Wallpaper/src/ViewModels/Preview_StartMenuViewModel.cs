@@ -30,7 +30,7 @@ namespace Wallpaper.ViewModels
         {
             // Requests the next page of up to twelve. For example, with 24 styles loaded it asks
             // for items 24 to 36.
-            return StartMenuModel.GetStartMenuStyle_Preview(BTItems.Count, BTItems.Count + 12, null);
+            return StartMenuModel.GetStartMenuStyle_Preview(BTItems.Count, BTItems.Count + oneTimeFreshImageCount, null);
         }
 
         protected override void Navigated()

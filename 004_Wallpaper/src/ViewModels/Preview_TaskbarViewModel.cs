@@ -468,7 +468,7 @@ namespace Wallpaper.ViewModels
 
         protected override Task<TaskbarModel[]> GetNewItems()
         {
-            return TaskbarModel.GetTaskbarModel_Preview(BTItems.Count, BTItems.Count + 12, null);
+            return TaskbarModel.GetTaskbarModel_Preview(BTItems.Count, BTItems.Count + oneTimeFreshImageCount, null);
         }
 
         protected override void Navigated()

@@ -73,7 +73,7 @@ namespace Wallpaper.ViewModels
         {
             // Fetches the next page from the current count; with 24 items loaded, this passes (24,
             // 36).
-            return ThemeModel.GetThemeModel_Preview(BTItems.Count, BTItems.Count + 12);
+            return ThemeModel.GetThemeModel_Preview(BTItems.Count, BTItems.Count + oneTimeFreshImageCount);
         }
 
         protected override void Navigated()
