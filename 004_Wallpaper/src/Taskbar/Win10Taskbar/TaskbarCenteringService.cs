@@ -156,8 +156,8 @@ public sealed class TaskbarCenteringService : IDisposable
                     }
                     else if (cls == "Shell_SecondaryTrayWnd")
                     {
-                        IntPtr w12 = FindWindowEx(trayWnd, IntPtr.Zero, "WorkerW", null);
-                        taskList = FindWindowEx(w12, IntPtr.Zero, "MSTaskListWClass", null);
+                        IntPtr workerW = FindWindowEx(trayWnd, IntPtr.Zero, "WorkerW", null);
+                        taskList = FindWindowEx(workerW, IntPtr.Zero, "MSTaskListWClass", null);
                     }
 
                     if (taskList != IntPtr.Zero) _tempTaskLists.Add(taskList);
@@ -276,21 +276,21 @@ public sealed class TaskbarCenteringService : IDisposable
                 Accessibility.IAccessible trayAcc = MSAA.GetAccessibleObjectFromHandle(trayWnd);
                 if (rebarAcc == null || trayAcc == null) continue;
 
-                MSAA.Rect inner_rect = MSAA.GetLocation(trayAcc, 0);
-                MSAA.Rect outer_rect = MSAA.GetLocation(rebarAcc, 0);
+                MSAA.Rect trayRect = MSAA.GetLocation(trayAcc, 0);
+                MSAA.Rect rebarRect = MSAA.GetLocation(rebarAcc, 0);
 
                 // 基础屏幕宽/高
                 int barSize; // 工作区
                 int barLeftOffset; // 整个容器相对屏幕左/上
                 if (orient == "H")
                 {
-                    barSize = Math.Abs(inner_rect.width);
-                    barLeftOffset = Math.Abs(outer_rect.left - inner_rect.left);
+                    barSize = Math.Abs(trayRect.width);
+                    barLeftOffset = Math.Abs(rebarRect.left - trayRect.left);
                 }
                 else
                 {
-                    barSize = Math.Abs(inner_rect.height);
-                    barLeftOffset = Math.Abs(outer_rect.top - inner_rect.top);
+                    barSize = Math.Abs(trayRect.height);
+                    barLeftOffset = Math.Abs(rebarRect.top - trayRect.top);
                 }
 
                 /* 按开始区和通知区之间居中的逻辑 */
@@ -312,20 +312,20 @@ public sealed class TaskbarCenteringService : IDisposable
 
                     if (orient == "H")
                     {
-                        int width_ = taskbarItemRect.left + taskbarItemRect.width;
-                        int width_2 = trayNotifyRect.left;
+                        int startEdge = taskbarItemRect.left + taskbarItemRect.width;
+                        int trayEdge = trayNotifyRect.left;
                         // This is the midpoint between the far edge of the Start item and the near
                         // edge of the notification area. A window that is not found leaves its
                         // rect at zero. For example, edges at 48 and 1700 give 48 + 826 = 874.
-                        int _todo_0805 = width_ + (width_2 - width_) / 2;
-                        setPosition = _todo_0805 - iconsSpan / 2 - outer_rect.left - leftOffset;
+                        int middle = startEdge + (trayEdge - startEdge) / 2;
+                        setPosition = middle - iconsSpan / 2 - rebarRect.left - leftOffset;
                     }
                     else
                     {
-                        int height_ = taskbarItemRect.top + taskbarItemRect.height;
-                        int height_2 = trayNotifyRect.top;
-                        int _todo_0805 = height_ + (height_2 - height_) / 2;
-                        setPosition = _todo_0805 - iconsSpan / 2 - outer_rect.top - leftOffset;
+                        int startEdge = taskbarItemRect.top + taskbarItemRect.height;
+                        int trayEdge = trayNotifyRect.top;
+                        int middle = startEdge + (trayEdge - startEdge) / 2;
+                        setPosition = middle - iconsSpan / 2 - rebarRect.top - leftOffset;
                     }
 
                     if (trayNotifyAcc != null) Marshal.ReleaseComObject(trayNotifyAcc);
@@ -343,11 +343,11 @@ public sealed class TaskbarCenteringService : IDisposable
 
                 if (bi.LastSetPosition != setPosition)
                 {
-                    bool isPit = trayWndCls == "Shell_TrayWnd";
+                    bool isPrimary = trayWndCls == "Shell_TrayWnd";
                     // CenterPrimaryOnly skips bars not classed Shell_TrayWnd, and
                     // CenterSecondaryOnly skips those that are. With both set, nothing moves.
                     // Skipped bars keep their old LastSetPosition.
-                    if (!(CenterPrimaryOnly && !isPit || CenterSecondaryOnly && isPit))
+                    if (!(CenterPrimaryOnly && !isPrimary || CenterSecondaryOnly && isPrimary))
                     {
                         // SWP_ASYNCWINDOWPOS posts the move to the thread that owns the window
                         // instead of waiting on it. SWP_NOSIZE makes the zero width and height
@@ -397,8 +397,8 @@ public sealed class TaskbarCenteringService : IDisposable
                 }
                 else if (cls == "Shell_SecondaryTrayWnd")
                 {
-                    IntPtr w12 = FindWindowEx(trayWnd, IntPtr.Zero, "WorkerW", null);
-                    taskList = FindWindowEx(w12, IntPtr.Zero, "MSTaskListWClass", null);
+                    IntPtr workerW = FindWindowEx(trayWnd, IntPtr.Zero, "WorkerW", null);
+                    taskList = FindWindowEx(workerW, IntPtr.Zero, "MSTaskListWClass", null);
                 }
                 if (taskList != IntPtr.Zero)
                 {
