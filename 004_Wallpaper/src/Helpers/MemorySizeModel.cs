@@ -215,10 +215,10 @@ namespace Wallpaper.Helpers
 
                 // Used percentage = (total − free) / total × 100. For example, 256 GB total with
                 // 64 GB free gives 75, which is colour "1".
-                UseC_DiskSizeProportion = (double)((dUsableDiskSize1 - dDiskSize1) / dUsableDiskSize1) * 100;
+                UseC_DiskSizeProportion = (dUsableDiskSize1 - dDiskSize1) / dUsableDiskSize1 * 100;
                 UseC_Disk_Colour = GetRange(UseC_DiskSizeProportion);
 
-                UseDiskSizeProportion = (double)((dUsableDiskSize - dDiskSize) / dUsableDiskSize) * 100;
+                UseDiskSizeProportion = (dUsableDiskSize - dDiskSize) / dUsableDiskSize * 100;
                 UseDiskColour = GetRange(UseDiskSizeProportion);
             }
             catch (Exception)
