@@ -53,11 +53,10 @@ namespace Wallpaper.Helper
         /// <param name="endTime">裁剪结束时间</param>
         public static void CutDuration(string videoPath, string outputPath, TimeSpan startTime, TimeSpan endTime)
         {
-            // Output starts at startTime and runs for the length given by endTime. Blocks until
-            // ffmpeg exits.
+            // Output starts at startTime and ends at endTime. Blocks until ffmpeg exits.
             FFMpegArguments.FromFileInput(videoPath)
                 .OutputToFile(outputPath, false,
-                    options => options.Seek(startTime).WithDuration(endTime).WithFastStart())
+                    options => options.Seek(startTime).WithDuration(endTime - startTime).WithFastStart())
                 .ProcessSynchronously();
         }
 
