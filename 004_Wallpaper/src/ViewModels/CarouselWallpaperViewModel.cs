@@ -1149,9 +1149,12 @@ namespace Wallpaper.ViewModels
                 await CarouselWallpaper.GetWallpaperTtype();
                 CarouselWallpaper.Get20 = 0;
                 // This takes the first fetched wallpaper as current. If the fetch added none, the
-                // indexer throws ArgumentOutOfRangeException.
-                CarouselWallpaper.CurrentWallpaper = CarouselWallpaper.Wallpapers[0];
-                CarouselWallpaper.CurrentWallpaper.SetAsWallpaper(false, false);
+                // current wallpaper stays as it is.
+                if (CarouselWallpaper.Wallpapers.Count > 0)
+                {
+                    CarouselWallpaper.CurrentWallpaper = CarouselWallpaper.Wallpapers[0];
+                    CarouselWallpaper.CurrentWallpaper.SetAsWallpaper(false, false);
+                }
             }
         }
         #endregion
