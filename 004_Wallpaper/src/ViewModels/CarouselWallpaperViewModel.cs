@@ -877,7 +877,7 @@ namespace Wallpaper.ViewModels
                 }
                 else
                 {
-                    StartCarousel();
+                    StartSubscribe();
                 }
             }
         }
